@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace MwComPlus {
+    public class Invoke : IDisposable {
+        private string userObject;
+        private string library;
+        private string pbVersion;
+        private object target;
+
+        public Invoke(string userObject, string library) {
+            this.userObject = userObject;
+            this.library = library;
+            this.pbVersion = "smart11.ucom_invoke_function";
+        }
+
+        public Invoke(string userObject, string library, string pbVersion) {
+            this.userObject = userObject;
+            this.library = library;
+            this.pbVersion = pbVersion;
+        }
+
+        /// <summary>
+        /// Retorna o tipo do componente PowerBuilder a ser instanciado
+        /// </summary>
+        private Type Tipo {
+            get {
+                // Passing false makes an unregistered ProgID return null instead of throwing, so
+                // CreateInstance then fails with ArgumentNullException.
+                return Type.GetTypeFromProgID(this.pbVersion, false);
+            }
+        }
+
+        /// <summary>
+        /// Instancia o componente que sera invocado
+        /// </summary>
+        private object Target {
+            get {
+                // Created once and reused, so Add, invoke and Get all act on the same component
+                // instance.
+                if (this.target == null) {
+                    this.target = Activator.CreateInstance(this.Tipo);
+                }
+
+                return this.target;
+            }
+        }
+
+        /// <summary>
+        /// Call after the Add calls and before Get; only the user object and library names are
+        /// passed here.
+        /// </summary>
+        public void Execute() {
+            Object[] args = new Object[] { this.userObject, this.library };
+            this.Tipo.InvokeMember("invoke", BindingFlags.InvokeMethod, null, this.Target, args);
+        }
+
+        public void Add(string key, Object value) {
+            Object[] args = new Object[] { key, value };
+            this.Tipo.InvokeMember("Add", BindingFlags.InvokeMethod, null, this.Target, args);
+        }
+
+        public void Add(IDictionary<string, Object> args) {
+            foreach (KeyValuePair<string, object> kv in args) {
+                Object[] oArray = new Object[] { kv.Key, kv.Value };
+                this.Tipo.InvokeMember("Add", BindingFlags.InvokeMethod, null, this.Target, oArray);
+            }
+        }
+
+        public string Get(string nomeVariavel) {
+            Object[] args = new Object[] { nomeVariavel };
+            // A null result from the component throws on ToString.
+            string ret = this.Tipo.InvokeMember("Get", BindingFlags.InvokeMethod, null, this.Target, args).ToString();
+
+            return ret;
+        }
+
+        public void Dispose() {
+            // After Dispose, pbVersion is null, so any further call fails when the type is
+            // resolved.
+            this.library = null;
+            this.pbVersion = null;
+            this.target = null;
+            this.userObject = null;
+            GC.Collect();
+        }
+    }
+}
