@@ -2,18 +2,6 @@ using System;
 
 namespace Agenda.Modelo
 {
-    /// <summary>
-    /// Procedure kinds accepted by the constructor that fills in the filter text.
-    /// </summary>
-    public enum TipoProcedimento
-    {
-        CONSULTA,
-        TERAPIA,
-        COLETA_DOMICILIAR,
-        VACINA,
-        EXAME
-    }
-
     public class ProcedimentoFiltro
     {
         public string ConvenioId { get; set; }

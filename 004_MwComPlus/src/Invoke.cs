@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 
 namespace MwComPlus {
     public class Invoke : IDisposable {
@@ -26,9 +28,11 @@ namespace MwComPlus {
         /// </summary>
         private Type Tipo {
             get {
-                // Passing false makes an unregistered ProgID return null instead of throwing, so
-                // CreateInstance then fails with ArgumentNullException.
-                return Type.GetTypeFromProgID(this.pbVersion, false);
+                // An unregistered ProgID (always, off Windows) falls back to a loaded class that
+                // carries the same ProgId attribute.
+                return Type.GetTypeFromProgID(this.pbVersion, false) ?? AppDomain.CurrentDomain.GetAssemblies()
+                    .Where(a => !a.IsDynamic).SelectMany(a => a.GetExportedTypes())
+                    .FirstOrDefault(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == this.pbVersion);
             }
         }
 

@@ -515,7 +515,7 @@ namespace Agenda.Servicos
             var xDocumento = new System.Xml.XmlDocument();
             xDocumento.LoadXml(xml);
 
-            if (!agendamento.IsValidSaveXml(ref xmlError, xDocumento))
+            if (!agendamento.IsValidSaveXml(out xmlError, xDocumento))
             {
                 throw new Exception(xmlError);
             }

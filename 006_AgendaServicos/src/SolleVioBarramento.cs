@@ -67,40 +67,40 @@ namespace Agenda.Servicos
 
         /// <summary>
         /// Maps the request type to a publisher endpoint. A type not listed posts to the bare
-        /// "/publicador/v1/" path. For example, InformacoesVacinasUnidade posts to uri +
+        /// "/publicador/v1/" path. For example, UNIDADES_VACINAS posts to uri +
         /// "/publicador/v1/unidade.publicarVacinas".
         /// </summary>
-        public string Publicador(SolleVio.TipoSolicitacao tipoSolicitacao, string conteudo)
+        public string Publicador(Modelo.SolleVio.TipoSolicitacao tipoSolicitacao, string conteudo)
         {
             var url = uri + "/publicador/v1/";
             String componente = "";
             switch (tipoSolicitacao)
             {
-                case SolleVio.TipoSolicitacao.InformacoesUnidades:
+                case Modelo.SolleVio.TipoSolicitacao.UNIDADES:
                     url += "publicarUnidades";
                     break;
 
-                case SolleVio.TipoSolicitacao.InformacoesExamesUnidade:
+                case Modelo.SolleVio.TipoSolicitacao.UNIDADES_EXAMES:
                     url += "unidade.publicarExames";
                     break;
 
-                case SolleVio.TipoSolicitacao.InformacoesVacinasUnidade:
+                case Modelo.SolleVio.TipoSolicitacao.UNIDADES_VACINAS:
                     url += "unidade.publicarVacinas";
                     break;
 
-                case SolleVio.TipoSolicitacao.InformacoesConveniosUnidade:
+                case Modelo.SolleVio.TipoSolicitacao.UNIDADES_CONVENIOS:
                     url += "unidade.publicarConvenios";
                     break;
 
-                case SolleVio.TipoSolicitacao.InformacoesHorariosExames:
+                case Modelo.SolleVio.TipoSolicitacao.UNIDADES_EXAMES_HORARIOS:
                     url += "unidade.exames.publicarHorario";
                     break;
 
-                case SolleVio.TipoSolicitacao.InformacoesHorariosVacinas:
+                case Modelo.SolleVio.TipoSolicitacao.UNIDADES_VACINAS_HORARIOS:
                     url += "unidade.vacinas.publicarHorario";
                     break;
 
-                case SolleVio.TipoSolicitacao.InformacoesSituacaoAgendamento:
+                case Modelo.SolleVio.TipoSolicitacao.STATUS:
                     url += "agendamento.publicarStatus";
                     break;
             }

@@ -135,7 +135,7 @@ namespace Agenda.Servicos
 
             tratarUrlMidiasExame(agendamentoExame);
 
-            _interop.Add("Tipo", TipoAgendamento.exame.ToString());
+            _interop.Add("Tipo", TipoAgendamento.EXAMES.ToString());
             string plataforma;
             if (agendamentoExame.plataforma.Contains("Marketplace"))
                 plataforma = "marketplace";
@@ -255,7 +255,7 @@ namespace Agenda.Servicos
             }
             tratarUrlMidiasVacina(agendamentoVacina);
 
-            _interop.Add("Tipo", TipoAgendamento.vacina.ToString());
+            _interop.Add("Tipo", TipoAgendamento.VACINAS.ToString());
             string plataforma;
             if (agendamentoVacina.plataforma.Contains("Marketplace"))
                 plataforma = "marketplace";
@@ -299,7 +299,7 @@ namespace Agenda.Servicos
         public async Task agendarConsulta(AgendamentoConsulta agendamentoConsulta)
         {
             armazenarJson(agendamentoConsulta, "agendamentoConsulta");
-            _interop.Add("Tipo", TipoAgendamento.consulta.ToString());
+            _interop.Add("Tipo", TipoAgendamento.CONSULTA.ToString());
             _interop.Add("Evento", agendamentoConsulta.@event);
             _interop.Add("Particular", agendamentoConsulta.data.private_appointment ? "S" : "N");
             _interop.Add("AgendaId", agendamentoConsulta.data.agenda_id);
@@ -349,7 +349,7 @@ namespace Agenda.Servicos
 
                 switch (solicitacao.tipo)
                 {
-                    case TipoSolicitacao.unidades:
+                    case TipoSolicitacao.UNIDADES:
                         _interop.Add("codigoInstituicao", codigoInstituicao);
                         _interop.Add("Tipo", solicitacao.tipo.ToString());
                         _interop.InvokePB("Solicitacao", null, false);
@@ -357,20 +357,20 @@ namespace Agenda.Servicos
                         //enviar
                         solicitacaoUnidades(codServidor, xmlDW);
                         break;
-                    case TipoSolicitacao.exames:
+                    case TipoSolicitacao.UNIDADES_EXAMES:
                         _interop.Add("codigoInstituicao", codigoInstituicao);
                         _interop.InvokePB("UnidadesSolleVio", null, false);
                         xmlDW.LoadXml(_interop.Get("XML"));
                         //enviar
                         solicitacaoExames(codServidor, xmlDW, solicitacao.tipo.ToString());
                         break;
-                    case TipoSolicitacao.vacinas:
+                    case TipoSolicitacao.UNIDADES_VACINAS:
                         _interop.Add("codigoInstituicao", codigoInstituicao);
                         _interop.InvokePB("UnidadesSolleVio", null, false);
                         xmlDW.LoadXml(_interop.Get("XML"));
                         solicitacaoVacinas(codServidor, xmlDW, solicitacao.tipo.ToString());
                         break;
-                    case TipoSolicitacao.convenios:
+                    case TipoSolicitacao.UNIDADES_CONVENIOS:
                         _interop.Add("codigoInstituicao", codigoInstituicao);
                         _interop.InvokePB("UnidadesSolleVio", null, false);
                         xmlDW.LoadXml(_interop.Get("XML"));
@@ -392,7 +392,7 @@ namespace Agenda.Servicos
             _solleVioBarramento = new SolleVioBarramento(_interop.Get("uri"), _interop.Get("scope"),
                 _interop.Get("clientId"), _interop.Get("clientSecret"), _interop.Get("pxSubscriptionKey"));
             _solleVioBarramento.GetToken();
-            var retorno = _solleVioBarramento.Publicador(TipoSolicitacao.statusAgendamento, JsonConvert.SerializeObject(statusAgendamento));
+            var retorno = _solleVioBarramento.Publicador(TipoSolicitacao.STATUS, JsonConvert.SerializeObject(statusAgendamento));
             logEnvio(retorno, "StatusAgendamento");
             return retorno;
         }
@@ -406,7 +406,7 @@ namespace Agenda.Servicos
             _solleVioBarramento = new SolleVioBarramento(_interop.Get("uri"), _interop.Get("scope"),
                 _interop.Get("clientId"), _interop.Get("clientSecret"), _interop.Get("pxSubscriptionKey"));
             _solleVioBarramento.GetToken();
-            var retorno = _solleVioBarramento.Publicador(TipoSolicitacao.statusAgendamento, JsonConvert.SerializeObject(statusAgendamento));
+            var retorno = _solleVioBarramento.Publicador(TipoSolicitacao.STATUS, JsonConvert.SerializeObject(statusAgendamento));
             logEnvio(retorno, "StatusAutorizacaoConvenio");
             return retorno;
         }
@@ -511,7 +511,7 @@ namespace Agenda.Servicos
                         exibeAutoagendamento = rowNodes.SelectSingleNode("gcc_gcc_ind_sollevio_wl").InnerText != "" ? Convert.ToBoolean(rowNodes.SelectSingleNode("gcc_gcc_ind_sollevio_wl").InnerText) : false,
                     });
                     envioUnidades.unidades = lstUnidades;
-                    var retorno = _solleVioBarramento.Publicador(TipoSolicitacao.unidades, JsonConvert.SerializeObject(envioUnidades));
+                    var retorno = _solleVioBarramento.Publicador(TipoSolicitacao.UNIDADES, JsonConvert.SerializeObject(envioUnidades));
                     logEnvio(retorno, "unidades");
                     atualizarDataEnvio(retorno, "'" + codigoServico + "'", "", "UNIDADE");
                     armazenarJson(envioUnidades, "UnidadeEnviada");
@@ -552,7 +552,7 @@ namespace Agenda.Servicos
                     {
                         if (rowNodes.SelectSingleNode("str_str_cod").InnerText == rowNodesConvenios.SelectSingleNode("gcc_gcc_cod").InnerText || rowNodesConvenios.SelectSingleNode("gcc_gcc_cod").InnerText == "TODAS")
                         {
-                            List<SolicitacaoConvenio.Convenio> lstConvenio = new List<SolicitacaoConvenio.Convenio>();
+                            List<Modelo.SolleVio.SolicitacaoConvenio.Convenio> lstConvenio = new List<Modelo.SolleVio.SolicitacaoConvenio.Convenio>();
                             envioConvenios.codigoInstituicao = codigoInstituicao;
                             envioConvenios.codigoUnidade = rowNodes.SelectSingleNode("str_str_cod").InnerText;
 
@@ -571,10 +571,10 @@ namespace Agenda.Servicos
                                 }
                                 var possuiPlano = rowServicoConvenios.SelectSingleNode("cnv_bcs_ind_obrig_plan").InnerText != "" ? Convert.ToBoolean(rowServicoConvenios.SelectSingleNode("cnv_bcs_ind_obrig_plan").InnerText) : false;
                                 var possuiNumeroCarteirinha = rowServicoConvenios.SelectSingleNode("cnv_bcs_ind_obrig_mat").InnerText != "" ? Convert.ToBoolean(rowServicoConvenios.SelectSingleNode("cnv_bcs_ind_obrig_mat").InnerText) : false;
-                                SolicitacaoConvenio.ObrigatoriedadeAgendamento obrigatoriedade = new SolicitacaoConvenio.ObrigatoriedadeAgendamento();
+                                Modelo.SolleVio.SolicitacaoConvenio.ObrigatoriedadeAgendamento obrigatoriedade = new Modelo.SolleVio.SolicitacaoConvenio.ObrigatoriedadeAgendamento();
                                 obrigatoriedade.numeroCarteirinha = possuiNumeroCarteirinha;
                                 obrigatoriedade.plano = possuiPlano;
-                                lstConvenio.Add(new SolicitacaoConvenio.Convenio()
+                                lstConvenio.Add(new Modelo.SolleVio.SolicitacaoConvenio.Convenio()
                                 {
                                     codigoANS = rowServicoConvenios.SelectSingleNode("cnv_cnv_reg_ans").InnerText,
                                     id = codigoConvenio,
@@ -586,7 +586,7 @@ namespace Agenda.Servicos
                                 });
                                 envioConvenios.convenios = lstConvenio;
                                 // Envio Convenio por convenio
-                                retorno = _solleVioBarramento.Publicador(TipoSolicitacao.convenios, JsonConvert.SerializeObject(envioConvenios));
+                                retorno = _solleVioBarramento.Publicador(TipoSolicitacao.UNIDADES_CONVENIOS, JsonConvert.SerializeObject(envioConvenios));
                                 logEnvio(retorno, "convenios");
                                 if (!retorno.Contains("idRastreio"))
                                 {
@@ -742,7 +742,7 @@ namespace Agenda.Servicos
 
 
                                 _solleVioBarramento.GetToken();
-                                retorno = _solleVioBarramento.Publicador(TipoSolicitacao.exames, JsonConvert.SerializeObject(envioExames));
+                                retorno = _solleVioBarramento.Publicador(TipoSolicitacao.UNIDADES_EXAMES, JsonConvert.SerializeObject(envioExames));
                                 logEnvio(retorno, "exames");
                                 if (!retorno.Contains("idRastreio"))
                                 {
@@ -892,7 +892,7 @@ namespace Agenda.Servicos
 
 
                                 _solleVioBarramento.GetToken();
-                                retorno = _solleVioBarramento.Publicador(TipoSolicitacao.vacinas, JsonConvert.SerializeObject(envioVacinas));
+                                retorno = _solleVioBarramento.Publicador(TipoSolicitacao.UNIDADES_VACINAS, JsonConvert.SerializeObject(envioVacinas));
                                 logEnvio(retorno, "vacinas");
 
                                 if (!retorno.Contains("idRastreio"))
@@ -968,7 +968,7 @@ namespace Agenda.Servicos
             filtroHorariosPB.formaPagamento = filtroHorarios.formaPagamento;
             filtroHorariosPB.origem = filtroHorarios.origem;
 
-            _interop.Add("Tipo", TipoBusca.exame.ToString());
+            _interop.Add("Tipo", TipoBusca.HORARIOS.ToString());
             _interop.Add("codigoInstituicao", codigoInstituicao);
             if (filtroHorarios.tipoAgendamento.Contains("guia_domicilio") && filtroHorarios.localidade.cep != null)
             {
@@ -1091,7 +1091,7 @@ namespace Agenda.Servicos
             filtroHorariosPB.formaPagamento = filtroHorarios.formaPagamento;
             filtroHorariosPB.origem = filtroHorarios.origem;
 
-            _interop.Add("Tipo", TipoBusca.exame.ToString());
+            _interop.Add("Tipo", TipoBusca.HORARIOS.ToString());
             _interop.Add("codigoInstituicao", codigoInstituicao);
             if (filtroHorarios.tipoAgendamento.Contains("guia_domicilio") && filtroHorarios.localidade.cep != null)
             {
@@ -1214,7 +1214,7 @@ namespace Agenda.Servicos
                _interop.Get("clientId"), _interop.Get("clientSecret"), _interop.Get("pxSubscriptionKey"));
             _solleVioBarramento.GetToken();
 
-            _interop.Add("Tipo", TipoBusca.plano.ToString());
+            _interop.Add("Tipo", TipoBusca.PLANOS.ToString());
             _interop.Add("codigoAns", codigoAns);
             _interop.Add("origem", origem);
             _interop.Add("icp", icp);

@@ -23,13 +23,13 @@ namespace Agenda.Modelo.SolleVio
 
         public string plataforma { get; set; }
 
-        public EnderecoColeta enderecoColeta { get; set; }
+        public Endereco enderecoColeta { get; set; }
 
         public PacienteSolleVio paciente { get; set; }
 
         public Exame[] exames { get; set; }
 
-        public Responsavel responsavel { get; set; }
+        public Dependente responsavel { get; set; }
 
         public Midia[] midias { get; set; }
 

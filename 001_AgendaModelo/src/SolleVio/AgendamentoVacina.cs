@@ -18,13 +18,13 @@ namespace Agenda.Modelo.SolleVio
 
         public string plataforma { get; set; }
 
-        public EnderecoAplicacao enderecoAplicacao { get; set; }
+        public Endereco enderecoAplicacao { get; set; }
 
         public PacienteSolleVio paciente { get; set; }
 
         public Vacina[] vacinas { get; set; }
 
-        public Responsavel responsavel { get; set; }
+        public Dependente responsavel { get; set; }
 
         public Midia[] midias { get; set; }
 

@@ -17,6 +17,7 @@ namespace Agenda.Modelo.SolleVio
         public string email { get; set; }
         public bool email_verified { get; set; }
         public string cel_phone { get; set; }
+        public string phone { get; set; }
         public DateTime created_at { get; set; }
         public DateTime updated_at { get; set; }
     }

@@ -9,7 +9,6 @@ namespace Agenda.Servicos.Interfaces
     /// </summary>
     public interface IAgendaServico
     {
-        List<AgendaModel> obter();
         List<AgendaProcedimentoModel> obter(AgendaFiltro filtro);
         AgendaConfirmarMarcacaoResposta ConfirmarAgendamento(AgendaConfirmarMarcacao filtro);
         void CancelarAgendamento(CancelarModel filtro);

@@ -8,7 +8,5 @@ namespace Agenda.Servicos.Interfaces
     /// </summary>
     public interface IPlanoServico
     {
-        List<PlanoModel> obter();
-        List<PlanoModel> obter(string nome);
     }
 }

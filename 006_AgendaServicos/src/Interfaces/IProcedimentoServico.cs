@@ -8,7 +8,6 @@ namespace Agenda.Servicos.Interfaces
     /// </summary>
     public interface IProcedimentoServico
     {
-        List<ProcedimentoModel> obter();
         List<ProcedimentoModel> obter(ProcedimentoFiltro filtro);
         List<ProcedimentoComplementoModel> obterProcedimentos(ProcedimentoFiltro value);
         /// <summary>

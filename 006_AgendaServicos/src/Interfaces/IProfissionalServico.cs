@@ -7,7 +7,6 @@ namespace Agenda.Servicos.Interfaces
     /// Professional lookups, each overload narrowing results by a different filter type.
     /// </summary>
     public interface IProfissionalServico {
-        List<ProfissionalModel> obter();
         List<ProfissionalModel> obter(ProfissionalFiltro filtro);
         /// <summary>
         /// Returns executing professionals, optionally narrowed by specialty or insurer in the

@@ -8,7 +8,6 @@ namespace Agenda.Servicos.Interfaces
     /// </summary>
     public interface IUnidadeServico
     {
-        List<UnidadeModel> obter();
 
         List<UnidadeModel> obter(string convenioId, string planoId);
 
