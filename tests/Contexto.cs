@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Http;
 using System.Net;
+using System.Runtime.CompilerServices;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -16,7 +17,7 @@ namespace Agenda.Tests
 
         public static IHttpContextAccessor Criar()
         {
-            _ = typeof(ComponenteInvoke);
+            RuntimeHelpers.RunClassConstructor(typeof(ComponenteInvoke).TypeHandle);
             var accessor = new HttpContextAccessor { HttpContext = new DefaultHttpContext() };
             accessor.HttpContext.Request.Headers["token"] = Token;
             accessor.HttpContext.Connection.RemoteIpAddress = IPAddress.Parse("127.0.0.1");
