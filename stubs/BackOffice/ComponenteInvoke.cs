@@ -1,7 +1,8 @@
 // Stand-in for the clinic back office: the PowerBuilder COM component
 // "smart11.ucom_invoke_function" is a whole host program that is not rebuilt here. This class
 // carries its ProgId and the members MwComPlus calls (Add, invoke, Get), answers each user
-// object's method from backoffice.xml beside the assembly, and prints every call with its inputs.
+// object's method from backoffice.xml beside the assembly ("{pasta}" in an output stands for
+// that folder), and prints every call with its inputs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,8 +13,8 @@ using System.Xml.Linq;
 [ProgId("smart11.ucom_invoke_function")]
 public class ComponenteInvoke
 {
-    private static readonly XElement dados = XElement.Load(Path.Combine(
-        Path.GetDirectoryName(typeof(ComponenteInvoke).Assembly.Location), "backoffice.xml"));
+    private static readonly string pasta = Path.GetDirectoryName(typeof(ComponenteInvoke).Assembly.Location);
+    private static readonly XElement dados = XElement.Load(Path.Combine(pasta, "backoffice.xml"));
 
     private readonly Dictionary<string, string> entradas = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
     private readonly Dictionary<string, string> saidas = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -44,7 +45,7 @@ public class ComponenteInvoke
         }
         foreach (XElement saida in resposta.Elements("saida"))
         {
-            saidas[(string)saida.Attribute("nome")] = saida.Value.Trim();
+            saidas[(string)saida.Attribute("nome")] = saida.Value.Trim().Replace("{pasta}", pasta);
         }
     }
 
