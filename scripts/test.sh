@@ -1,5 +1,7 @@
 #!/usr/bin/env bash
-# Builds the solution and runs the tests.
+# Starts the services the tests reach (scripts/servicos.sh), then builds the solution and runs the
+# tests; the SolleVio/Syletro stand-in runs inside the tests.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+bash scripts/servicos.sh
 dotnet test Agenda.sln

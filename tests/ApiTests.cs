@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Mvc.Testing;
 using System;
 using System.Net;
 using System.Net.Http;
-using System.Text;
 using Xunit;
 
 namespace Agenda.Tests
@@ -25,17 +24,7 @@ namespace Agenda.Tests
 
         private (HttpStatusCode, string) Chamar(string metodo, string url, string corpo = null, bool comToken = true)
         {
-            var pedido = new HttpRequestMessage(new HttpMethod(metodo), url);
-            if (comToken)
-            {
-                pedido.Headers.Add("token", Contexto.Token);
-            }
-            if (corpo != null)
-            {
-                pedido.Content = new StringContent(corpo, Encoding.UTF8, "application/json");
-            }
-            HttpResponseMessage resposta = cliente.SendAsync(pedido).Result;
-            return (resposta.StatusCode, resposta.Content.ReadAsStringAsync().Result);
+            return Contexto.Chamar(cliente, metodo, url, corpo, comToken);
         }
 
         [Fact]

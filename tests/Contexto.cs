@@ -1,6 +1,11 @@
 using Microsoft.AspNetCore.Http;
+using System;
+using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -22,6 +27,54 @@ namespace Agenda.Tests
             accessor.HttpContext.Request.Headers["token"] = Token;
             accessor.HttpContext.Connection.RemoteIpAddress = IPAddress.Parse("127.0.0.1");
             return accessor;
+        }
+
+        public static (HttpStatusCode, string) Chamar(HttpClient cliente, string metodo, string url, string corpo = null, bool comToken = true)
+        {
+            var pedido = new HttpRequestMessage(new HttpMethod(metodo), url);
+            if (comToken)
+            {
+                pedido.Headers.Add("token", Token);
+            }
+            if (corpo != null)
+            {
+                pedido.Content = new StringContent(corpo, Encoding.UTF8, "application/json");
+            }
+            HttpResponseMessage resposta = cliente.SendAsync(pedido).Result;
+            return (resposta.StatusCode, resposta.Content.ReadAsStringAsync().Result);
+        }
+
+        /// <summary>
+        /// Waits up to 20 seconds for work that the code leaves running in the background.
+        /// </summary>
+        public static bool Esperar(Func<bool> condicao)
+        {
+            for (int i = 0; i < 80 && !condicao(); i++)
+            {
+                Thread.Sleep(250);
+            }
+            return condicao();
+        }
+    }
+
+    /// <summary>
+    /// Keeps what is printed while it lives: the stand-in prints each back-office call.
+    /// </summary>
+    public sealed class CapturaConsole : IDisposable
+    {
+        private readonly TextWriter original = Console.Out;
+        private readonly StringWriter texto = new StringWriter();
+
+        public CapturaConsole()
+        {
+            Console.SetOut(TextWriter.Synchronized(texto));
+        }
+
+        public string Texto => texto.ToString();
+
+        public void Dispose()
+        {
+            Console.SetOut(original);
         }
     }
 }
