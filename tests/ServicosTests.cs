@@ -3,6 +3,7 @@ using Agenda.Modelo.SolleVio;
 using Agenda.Servicos;
 using Comum;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -43,18 +44,13 @@ namespace Agenda.Tests
         private static string EnviarArquivo()
         {
             var http = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:5100/barramento/") };
-            var credenciais = new FormUrlEncodedContent(new[] { KeyValuePair("client_id", "app"), KeyValuePair("client_secret", "s") });
+            var credenciais = new FormUrlEncodedContent(new Dictionary<string, string> { ["client_id"] = "app", ["client_secret"] = "s" });
             var pedido = new HttpRequestMessage(HttpMethod.Post, "auth/v1/token") { Content = credenciais };
             pedido.Headers.Add("Px-Subscription-Key", "chave");
             string token = JsonDocument.Parse(http.SendAsync(pedido).Result.Content.ReadAsStringAsync().Result).RootElement.GetProperty("access_token").GetString();
             http.DefaultRequestHeaders.Add("Authorization", "Bearer " + token);
             var formulario = new MultipartFormDataContent { { new ByteArrayContent(File.ReadAllBytes("logo.png")), "arquivo", "pedido.png" } };
             return JsonDocument.Parse(http.PostAsync("v1/arquivos", formulario).Result.Content.ReadAsStringAsync().Result).RootElement.GetProperty("id").GetString();
-        }
-
-        private static System.Collections.Generic.KeyValuePair<string, string> KeyValuePair(string chave, string valor)
-        {
-            return new System.Collections.Generic.KeyValuePair<string, string>(chave, valor);
         }
 
         [Fact]
@@ -137,7 +133,7 @@ namespace Agenda.Tests
         [Fact]
         public void StatusDeAutorizacaoDoConvenioPublicado()
         {
-            var status = new StatusAgendamentoAutorizacaoConvenio("12", "AG-AUT-1", new System.Collections.Generic.List<Procedimento>(), "http://checkin/1", 77, "");
+            var status = new StatusAgendamentoAutorizacaoConvenio("12", "AG-AUT-1", new List<Procedimento>(), "http://checkin/1", 77, "");
 
             new SolleVioServico(Contexto.Criar()).enviarStatusAgendamentoAutorizacaoConvenio(status, "INST01").Wait();
 

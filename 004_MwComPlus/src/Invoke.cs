@@ -10,6 +10,7 @@ namespace MwComPlus {
         private string library;
         private string pbVersion;
         private object target;
+        private Type tipo;
 
         public Invoke(string userObject, string library) {
             this.userObject = userObject;
@@ -29,10 +30,10 @@ namespace MwComPlus {
         private Type Tipo {
             get {
                 // An unregistered ProgID (always, off Windows) falls back to a loaded class that
-                // carries the same ProgId attribute.
-                return Type.GetTypeFromProgID(this.pbVersion, false) ?? AppDomain.CurrentDomain.GetAssemblies()
+                // carries the same ProgId attribute; resolved once, as Add, invoke and Get all use it.
+                return this.tipo ?? (this.tipo = Type.GetTypeFromProgID(this.pbVersion, false) ?? AppDomain.CurrentDomain.GetAssemblies()
                     .Where(a => !a.IsDynamic).SelectMany(a => a.GetExportedTypes())
-                    .FirstOrDefault(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == this.pbVersion);
+                    .FirstOrDefault(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == this.pbVersion));
             }
         }
 
@@ -86,6 +87,7 @@ namespace MwComPlus {
             this.library = null;
             this.pbVersion = null;
             this.target = null;
+            this.tipo = null;
             this.userObject = null;
             GC.Collect();
         }
