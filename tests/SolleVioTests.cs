@@ -171,12 +171,19 @@ namespace Agenda.Tests
         [InlineData("convenio", "{\"ListDeConvenios\":[{\"CodigoConvenio\":\"10\",\"Ans\":\"123456\"}]}", "CadastroConvenio", "<ans>123456</ans>")]
         public void EnvioAoSyletroLevaLoginEItens(string rota, string lista, string operacao, string esperado)
         {
-            var (status, corpo) = Chamar("POST", "/api/syletro/" + rota + "?login=clinica&senha=s3nha&dominio=CLINICA", lista);
+            var pedido = new HttpRequestMessage(HttpMethod.Post, "/api/syletro/" + rota + "?login=clinica&dominio=CLINICA")
+            {
+                Content = new StringContent(lista, System.Text.Encoding.UTF8, "application/json")
+            };
+            pedido.Headers.Add("senha", "s3nha");
+            pedido.Headers.Add("token", Contexto.Token);
+            HttpResponseMessage resposta = cliente.SendAsync(pedido).Result;
 
-            Assert.True(status == HttpStatusCode.OK, corpo);
+            Assert.True(resposta.IsSuccessStatusCode, resposta.Content.ReadAsStringAsync().Result);
             string recebido = Servidores.Recebidos(operacao).Last();
-            Assert.Contains("<a:Login>clinica</a:Login>", recebido);
+            Assert.Contains("<a:Login>clinica</a:Login><a:Senha>s3nha</a:Senha>", recebido);
             Assert.Contains(esperado, recebido);
+            Assert.Equal(HttpStatusCode.Unauthorized, Chamar("POST", "/api/syletro/" + rota + "?login=clinica&dominio=CLINICA", lista).Item1);
         }
     }
 }

@@ -11,6 +11,7 @@ namespace Agenda.Api.Controllers
 {
     [Route("api/[controller]")]
     [ApiController]
+    [AutorizacaoVelvibex]
     public class ConvenioSyletroController : ControllerBase
     {
         private IConvenioSyletroService _servico;
@@ -25,7 +26,7 @@ namespace Agenda.Api.Controllers
         [HttpPost]
         [Route("~/api/syletro/convenio")]
         public ActionResult<string> Enviar(ConvenioSyletroList convenios, [FromQuery] string login,
-            [FromQuery] string senha, [FromQuery] string dominio)
+            [FromHeader] string senha, [FromQuery] string dominio)
         {
             try
             {

@@ -11,6 +11,7 @@ namespace Agenda.Api.Controllers
 {
     [Route("api/[controller]")]
     [ApiController]
+    [AutorizacaoVelvibex]
     public class ExameSyletroController : ControllerBase
     {
         private IExameSyletroService _servico;
@@ -22,7 +23,7 @@ namespace Agenda.Api.Controllers
         }
         [HttpPost]
         [Route("~/api/syletro/exame")]
-        public ActionResult<string> Enviar(ExameSyletroList exames, [FromQuery] string login, [FromQuery] string senha, [FromQuery] string dominio)
+        public ActionResult<string> Enviar(ExameSyletroList exames, [FromQuery] string login, [FromHeader] string senha, [FromQuery] string dominio)
         {
             try
             {

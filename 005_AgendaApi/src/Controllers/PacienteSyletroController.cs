@@ -12,6 +12,7 @@ namespace Agenda.Api.Controllers
 {
     [Route("api/[controller]")]
     [ApiController]
+    [AutorizacaoVelvibex]
     public class PacienteSyletroController : ControllerBase
     {
         private IPacienteSyletroService _paciente;
@@ -23,7 +24,7 @@ namespace Agenda.Api.Controllers
         }
         [HttpPost]
         [Route("~/api/syletro/paciente")]
-        public ActionResult<string> Enviar(PacienteSyletroList pacientes, [FromQuery] string login, [FromQuery] string senha, [FromQuery] string dominio)
+        public ActionResult<string> Enviar(PacienteSyletroList pacientes, [FromQuery] string login, [FromHeader] string senha, [FromQuery] string dominio)
         {
             try
             {

@@ -77,7 +77,7 @@ namespace Agenda.Api.Controllers
             }
         }
 
-        [HttpGet]
+        [HttpPost]
         [Route("~/api/profissional/executante/convenio")]
         public ActionResult<string> PostExecutanteConvenio([FromBody] ProfissionalExecutanteConvenioFiltro value)
         {

@@ -11,6 +11,7 @@ namespace Agenda.Api.Controllers
 {
     [Route("api/[controller]")]
     [ApiController]
+    [AutorizacaoVelvibex]
     public class SinonimoSyletroController : ControllerBase
     {
         private ISinonimoSyletroService _servico;
@@ -22,7 +23,7 @@ namespace Agenda.Api.Controllers
         }
         [HttpPost]
         [Route("~/api/syletro/sinonimos")]
-        public ActionResult<string> Enviar(SinonimoSyletroList sinonimo, [FromQuery] string login, [FromQuery] string senha, [FromQuery] string dominio)
+        public ActionResult<string> Enviar(SinonimoSyletroList sinonimo, [FromQuery] string login, [FromHeader] string senha, [FromQuery] string dominio)
         {
             try
             {

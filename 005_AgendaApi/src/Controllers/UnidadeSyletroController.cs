@@ -13,6 +13,7 @@ namespace Agenda.Api.Controllers
 {
     [Route("api/[controller]")]
     [ApiController]
+    [AutorizacaoVelvibex]
     public class UnidadeSyletroController:ControllerBase
     {
         private IUnidadeSyletroService _servico;
@@ -29,7 +30,7 @@ namespace Agenda.Api.Controllers
         public ActionResult<string> Enviar(
             UnidadeSyletroList unidades,
             [FromQuery]string login, 
-            [FromQuery] string senha,
+            [FromHeader] string senha,
             [FromQuery] string dominio
         )
         {
