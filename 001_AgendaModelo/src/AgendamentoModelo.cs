@@ -141,7 +141,7 @@ namespace Agenda.Modelo
             while (System.IO.File.Exists(@"C:\Smart\temp\" + arquivo))
             {
                 token = Guid.NewGuid().ToString();
-                arquivo = GerarNomeArquivoXml(this.token.Substring(1, 4) + token);
+                arquivo = GerarNomeArquivoXml(token.Substring(1, 4) + token);
             }
             // Save overwrites if another writer creates the same name after the existence check.
             xml.Save(@"C:\Smart\temp\" + arquivo);

@@ -1,8 +1,8 @@
 namespace Agenda.Modelo
 {
     /// <summary>
-    /// Unit address whose text fields are cut to fixed widths when read. Null or blank values come
-    /// back as stored.
+    /// Unit address whose text fields, Logradouro aside, are cut to fixed widths when read. Null or
+    /// blank values come back as stored.
     /// </summary>
     public class EnderecoModel
     {
@@ -15,14 +15,10 @@ namespace Agenda.Modelo
         private string _cidade;
         private string _uf;
         private string _telefone;
-        /// <summary>
-        /// Unlike the other fields, this one is cut when assigned, so the longer text is never
-        /// kept.
-        /// </summary>
         public string Logradouro
         {
             get => _logradrougo;
-            set => _logradrougo = value.SubstringOutOfBound(0, 3);
+            set => _logradrougo = value;
         }
         public string Nome
         {
