@@ -81,8 +81,11 @@ namespace Agenda.Tests
         [InlineData("POST", "/api/profissional/executante", "{\"ProcedimentoId\":\"1001\"}", "ANA SOUZA")]
         [InlineData("POST", "/api/profissional/solicitante", "{\"NomeProfissional\":\"PEDRO\"}", "PEDRO ALVES")]
         [InlineData("POST", "/api/profissional/executante/especialidade", "{\"classe\":\"MEDICO\",\"especialidade\":\"2\",\"unidade\":\"12\",\"ProcedimentoId\":\"1002\"}", "CARLOS LIMA")]
-        [InlineData("GET", "/api/profissional/executante/convenio", "{\"ProcedimentoId\":\"1001\",\"ConvenioId\":\"10\"}", "\"ProfissionalId\":\"501\"")]
+        [InlineData("POST", "/api/profissional/executante/convenio", "{\"ProcedimentoId\":\"1001\",\"ConvenioId\":\"10\"}", "\"ProfissionalId\":\"501\"")]
         [InlineData("POST", "/api/unidade", "{\"ConvenioId\":\"10\"}", "UNIDADE CENTRO")]
+        [InlineData("POST", "/api/unidade", "{\"ConvenioId\":\"10\"}", "\"Logradouro\":\"AVENIDA\"")]
+        [InlineData("POST", "/api/agenda/confirmar", "{\"ConvenioId\":\"10\",\"PlanoId\":\"1\",\"DtmarcacaoIni\":\"AMANHA\",\"DtmarcacaoFim\":\"AMANHA\",\"UnidadeId\":\"12\",\"ProcedimentoId\":\"1002\",\"ProfissionalExecutanteId\":\"502\",\"PacienteId\":123456}", "\"AgendaId\":\"70003\"")]
+        [InlineData("POST", "/api/v2/procedimento", "{\"ConvenioId\":\"10\",\"TipoProcedimento\":\"EXAMES\"}", "\"Idade\":{\"Minimo\":\"\",\"TipoMinimo\":\"A\",\"Maximo\":\"\"")]
         [InlineData("GET", "/api/usuario/confirma/id/4321/email/maria@example.com/data/20261213", null, "Cadastro ativado com sucesso!")]
         public void JobRespondeComOQueOServicoCalcula(string metodo, string url, string corpo, string esperado)
         {

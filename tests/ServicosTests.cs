@@ -103,7 +103,8 @@ namespace Agenda.Tests
             byte[] imagem = new HttpClient().GetByteArrayAsync(url).Result;
             Assert.Equal((byte)'P', imagem[1]);
             Assert.False(File.Exists("c:/smart/temp/qrcodeGerado_AG-QR-1.png"));
-            Assert.Contains("inválido", new QrCodeServico(Contexto.Criar()).gerarQrCode("a/../../../fora").Result);
+            resposta = new QrCodeServico(Contexto.Criar()).gerarQrCode("https://agenda.example/checkin/AG-QR-2").Result;
+            Assert.StartsWith("http://127.0.0.1:5100/arquivos/", JsonDocument.Parse(resposta).RootElement.GetProperty("url").GetString());
         }
 
         [Fact]

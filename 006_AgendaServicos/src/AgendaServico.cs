@@ -114,8 +114,8 @@ namespace Agenda.Servicos
                         {
                            dataExpiraConfim= Convert.ToDateTime(dataFim.InnerText);
                         }
-                        System.DateTime.TryParse(dataIni.InnerText, out dateTime);  
-                        System.DateTime.TryParse(dataFim.InnerText, out dataExpiraConfim);
+                        System.DateTime.TryParse(dataIni?.InnerText, out dateTime);  
+                        System.DateTime.TryParse(dataFim?.InnerText, out dataExpiraConfim);
 
                         // Each result row builds a new response and replaces the previous one, so
                         // only the last row is returned. When the backend returns no XML, or no
@@ -731,7 +731,7 @@ namespace Agenda.Servicos
             var status = _interop.Get("status");
             
             // A non-empty "alerta" takes precedence over "status".
-            if (!alerta.ToString().IsNullOrEmpty()) {
+            if (!alerta.IsNullOrEmpty()) {
                 return alerta;
             }
             else

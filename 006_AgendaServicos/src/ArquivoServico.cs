@@ -33,10 +33,16 @@ namespace Agenda.Servicos
 
             _interop.Add("documento", arquivo);
             _interop.Add("PacienteId", paciente);
-            _interop.InvokePB("AnexarDocumentos");
-            // The file is removed as soon as the call returns and before the error check, so an
-            // error reported by the back office does not leave the file on disk.
-            File.Delete(arquivo);
+            // The file is removed as soon as the call returns or throws, so an error reported by
+            // the back office does not leave the file on disk.
+            try
+            {
+                _interop.InvokePB("AnexarDocumentos");
+            }
+            finally
+            {
+                File.Delete(arquivo);
+            }
 
             string erro = _interop.Get("erro");
             if (!string.IsNullOrEmpty(erro))
@@ -61,10 +67,17 @@ namespace Agenda.Servicos
             _interop.Add("AgendamentoExternoId", agendamentoExterno);
             _interop.Add("AgendamentoSmartId", agendamentoSmart);
             _interop.Add("TipoDocumento", tipoDocumento);
-            _interop.InvokePB("AnexarQuestionario");
-            // For this call the back office returns more than an error, under the "xml" key.
-            string json = _interop.Get("xml");
-            File.Delete(arquivo);
+            string json;
+            try
+            {
+                _interop.InvokePB("AnexarQuestionario");
+                // For this call the back office returns more than an error, under the "xml" key.
+                json = _interop.Get("xml");
+            }
+            finally
+            {
+                File.Delete(arquivo);
+            }
 
             string erro = _interop.Get("erro");
             if (!string.IsNullOrEmpty(erro))

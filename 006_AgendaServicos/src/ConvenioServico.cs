@@ -53,7 +53,7 @@ namespace Agenda.Servicos
 
                     // Rows with the same cnv_cnv_cod collapse into one insurer, so the first row
                     // seen sets its name and Particular flag and later rows only add plans.
-                    int cnvIndex = lista.FindIndex(p => p.ConvenioId == cnvCodXml.InnerText);
+                    int cnvIndex = lista.FindIndex(p => p.ConvenioId == (cnvCodXml != null ? cnvCodXml.InnerText : ""));
 
                     if (cnvIndex < 0)
                     {
@@ -66,7 +66,7 @@ namespace Agenda.Servicos
 
                         // Re-read after Add so cnvIndex always points at the insurer the plan
                         // belongs to.
-                        cnvIndex = lista.FindIndex(p => p.ConvenioId == cnvCodXml.InnerText);
+                        cnvIndex = lista.FindIndex(p => p.ConvenioId == (cnvCodXml != null ? cnvCodXml.InnerText : ""));
                     }
 
                     XmlNode plnCodXml = node.SelectSingleNode("pln_pln_cod");
@@ -142,18 +142,18 @@ namespace Agenda.Servicos
                     XmlNode isParticularXml = node.SelectSingleNode("isparticular");
                     XmlNode isParticularPrincipalXml = node.SelectSingleNode("isparticularprincipal");
 
-                    int cgvIndex = gruposConvenio[cvaIndex].Convenios.FindIndex(p => p.ConvenioId == cnvCodXml.InnerText);
+                    int cgvIndex = gruposConvenio[cvaIndex].Convenios.FindIndex(p => p.ConvenioId == (cnvCodXml != null ? cnvCodXml.InnerText : ""));
 
                     // An empty cnv_cnv_cod yields a group with no insurer; such rows can then only
                     // add plans if cgvIndex found an existing insurer.
-                    if (cgvIndex < 0 && !cnvCodXml.InnerText.Equals(""))
+                    if (cgvIndex < 0 && cnvCodXml != null && !cnvCodXml.InnerText.Equals(""))
                     {
                         gruposConvenio[cvaIndex].Convenios.Add(new GrupoConvenioModel
                         {
                             ConvenioId = cnvCodXml != null ? cnvCodXml.InnerText : "",
                             ConvenioDescricao = cnvNomeXml != null ? cnvNomeXml.InnerText : "",
                             Particular = isParticularXml != null ? isParticularXml.InnerText : "",
-                            ParticularPrincipal = (isParticularPrincipalXml != null && "1".Equals(isParticularXml.InnerText) ? isParticularPrincipalXml.InnerText : "")
+                            ParticularPrincipal = (isParticularPrincipalXml != null && "1".Equals(isParticularXml?.InnerText) ? isParticularPrincipalXml.InnerText : "")
                         });
 
                         // Re-sorting by description moves entries, so cgvIndex is recomputed right
@@ -168,7 +168,7 @@ namespace Agenda.Servicos
 
                     // Rows with an empty plan code add no plan, so an insurer can end with an
                     // empty Planos list.
-                    if (!plnCodXml.InnerText.Equals(""))
+                    if (plnCodXml != null && !plnCodXml.InnerText.Equals("") && cgvIndex >= 0)
                     {
                         gruposConvenio[cvaIndex].Convenios[cgvIndex].Planos.Add(new PlanoModel
                         {

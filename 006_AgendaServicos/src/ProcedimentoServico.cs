@@ -137,9 +137,9 @@ namespace Agenda.Servicos
                             },
                             Idade = new ProcedimentoComplementoIdade
                             {
-                                Minimo = idade_minimo != null && idade_minimo.InnerText == "0" ? idade_minimo_dias.InnerText : idade_minimo.InnerText,
+                                Minimo = idade_minimo != null && idade_minimo.InnerText == "0" ? idade_minimo_dias?.InnerText ?? "" : idade_minimo?.InnerText ?? "",
                                 TipoMinimo = idade_minimo != null && idade_minimo.InnerText == "0" ? "D" : "A",
-                                Maximo = idade_maximo != null && idade_maximo.InnerText == "0" ? idade_maximo_dias.InnerText : idade_maximo.InnerText,
+                                Maximo = idade_maximo != null && idade_maximo.InnerText == "0" ? idade_maximo_dias?.InnerText ?? "" : idade_maximo?.InnerText ?? "",
                                 TipoMaximo = idade_maximo != null && idade_maximo.InnerText == "0" ? "D" : "A"
                             },
                             Convenio = convenio != null ? convenio.InnerText : "",
@@ -163,9 +163,9 @@ namespace Agenda.Servicos
 
             _interop.InvokePB("obterTaxaColeta");
 
-            // double.Parse uses the current culture and throws if "taxaColeta" is empty or not
-            // numeric; this method does not check "erro".
-            return  new TaxaColeta(double.Parse(_interop.Get("taxaColeta")));
+            // A comma or a point may separate the decimals; double.Parse throws if "taxaColeta" is
+            // empty or not numeric. A non-empty "erro" has already raised SmartExcecao in InvokePB.
+            return  new TaxaColeta(double.Parse(_interop.Get("taxaColeta").Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

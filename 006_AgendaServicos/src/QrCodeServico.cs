@@ -28,8 +28,7 @@ namespace Agenda.Servicos
 
 
         /// <summary>
-        /// Never throws: any failure is returned as the exception message in place of a URL, so
-        /// callers cannot tell a URL from an error by type alone.
+        /// Never throws: any failure is written to the console and gives null in place of a URL.
         /// </summary>
         public async Task<string> gerarQrCode(string texto)
         {
@@ -37,9 +36,10 @@ namespace Agenda.Servicos
             {
 
                 string pastaTemporaria = @"c:/smart/temp/";
-                // The text becomes part of the file name, so a text containing path segments could
-                // point outside the temp folder; the check below rejects that.
-                string caminhoImagemQrCode = pastaTemporaria + "qrcodeGerado_" + texto + ".png";
+                // The text becomes part of the file name, with each character that a file name
+                // cannot hold (such as the slashes of a link) turned into "_"; the check below keeps
+                // the path in the temp folder.
+                string caminhoImagemQrCode = pastaTemporaria + "qrcodeGerado_" + string.Join("_", texto.Split(Path.GetInvalidFileNameChars())) + ".png";
 
                 string pastaTemporariaCompleta = Path.GetFullPath(pastaTemporaria);
                 string caminhoImagemCompleto = Path.GetFullPath(caminhoImagemQrCode);
@@ -67,7 +67,8 @@ namespace Agenda.Servicos
             }
             catch (Exception ex)
             {
-                return ex.Message;
+                Console.WriteLine("Erro ao gerar o QRCODE: " + ex.Message);
+                return null;
             }
         }
 
@@ -82,7 +83,7 @@ namespace Agenda.Servicos
             _solleVioBarramento = new SolleVioBarramento(_interop.Get("uri"), _interop.Get("scope"), _interop.Get("clientId"), _interop.Get("clientSecret"), _interop.Get("pxSubscriptionKey"));
 
             // GetToken is outside the try, so a token failure propagates to the caller (which
-            // gerarQrCode converts to a message).
+            // gerarQrCode turns into null).
             _solleVioBarramento.GetToken();
 
             try
@@ -93,7 +94,8 @@ namespace Agenda.Servicos
             }
             catch (Exception ex)
             {
-                return ex.Message;
+                System.Console.WriteLine("Erro no envio do QRCODE para nuvem: " + ex.Message);
+                return null;
             }
 
         }

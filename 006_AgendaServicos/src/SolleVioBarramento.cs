@@ -120,6 +120,10 @@ namespace Agenda.Servicos
                 var responsebytes = client.UploadData(url, str);
                 componente = System.Text.Encoding.UTF8.GetString(responsebytes);
             }
+            catch (WebException e) when (e.Response == null)
+            {
+                return e.Message;
+            }
             catch (WebException e)
             {
                 // An HTTP error body is returned just like a success body, so callers must inspect
@@ -172,6 +176,10 @@ namespace Agenda.Servicos
             {
                 responsestring = client.DownloadString(url);
             }
+            catch (WebException e) when (e.Response == null)
+            {
+                return e.Message;
+            }
             catch (WebException e)
             {
                 using (var stream = new StreamReader(e.Response.GetResponseStream()))
@@ -192,7 +200,7 @@ namespace Agenda.Servicos
             var url = uri + "/v1/arquivos";
             var idImagem = "";
 
-            var cliente = new System.Net.Http.HttpClient();
+            using var cliente = new System.Net.Http.HttpClient();
             using (var formData = new MultipartFormDataContent())
             {
                 cliente.DefaultRequestHeaders.Add("Authorization", "Bearer " + _token);
@@ -221,15 +229,15 @@ namespace Agenda.Servicos
                     }
                     else
                     {
-                        // A non-success status throws. A transport failure (HttpRequestException)
-                        // is only logged, so idImagem stays empty and ObterUrlImagem still runs
-                        // with an empty id.
+                        // A non-success status throws, and so does a transport failure
+                        // (HttpRequestException) once it is logged.
                         throw new Exception(string.Format("Erro ao enviar imagem para o barramento: {0} - {1}", resposta.StatusCode, resposta.ReasonPhrase));
                     }
                 }
                 catch (HttpRequestException e)
                 {
                     Console.WriteLine("Erro no envio da imagem para o barramento: " + e.Message);
+                    throw;
                 }
             }
 
@@ -250,6 +258,10 @@ namespace Agenda.Servicos
             {
                 componente = client.DownloadString(url);
                 Console.WriteLine("Url da imagem retornada pelo barramento: " + componente);
+            }
+            catch (WebException e) when (e.Response == null)
+            {
+                Console.WriteLine("Erro na obtencao da url no barramento: " + e.Message);
             }
             catch (WebException e)
             {

@@ -76,11 +76,15 @@ namespace Agenda.Servicos
                 var responsebytes = client.UploadData(url, str);
                 componente = System.Text.Encoding.UTF8.GetString(responsebytes);
             }
+            catch (WebException e) when (e.Response == null)
+            {
+                return "Erro no envio da confirmação do agendamento: " + codigoAgendamento + " - " + e.Message;
+            }
             catch (WebException e)
             {
                 // Failures are returned, not thrown, as a string starting "Erro no envio da
-                // confirmação do agendamento:" followed by the code and the server's body. Callers
-                // must check for this prefix.
+                // confirmação do agendamento:" followed by the code and the server's body (or the
+                // error's message when no answer came). Callers must check for this prefix.
                 using (var stream = new StreamReader(e.Response.GetResponseStream()))
                 {
                     componente = "Erro no envio da confirmação do agendamento: " + codigoAgendamento + " - " + stream.ReadToEnd().ToString();
@@ -112,6 +116,10 @@ namespace Agenda.Servicos
             {
                 var responsebytes = client.UploadData(url, str);
                 componente = System.Text.Encoding.UTF8.GetString(responsebytes);
+            }
+            catch (WebException e) when (e.Response == null)
+            {
+                return "Erro no envio do cancelamento do agendamento: " + codigoAgendamento + " - " + e.Message;
             }
             catch (WebException e)
             {

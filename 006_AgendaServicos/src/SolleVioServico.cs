@@ -28,7 +28,7 @@ namespace Agenda.Servicos
         private bool conexaoRabbitRealizada;
         private string urlLogoTipo;
         private SolleVioComunicacaoDireta _solleVioComunicacaoDireta;
-        private static Random random = new Random();
+        private static Random random = Random.Shared;
 
         public SolleVioServico(IHttpContextAccessor httpContextAccessor)
                              : base(httpContextAccessor, "uof_ws_agendamento")
@@ -217,7 +217,8 @@ namespace Agenda.Servicos
             }
             catch (Exception ex)
             {
-                return ex.Message;
+                Console.WriteLine("Erro ao obter a url da midia: " + ex.Message);
+                throw;
             }
         }
 
@@ -442,6 +443,7 @@ namespace Agenda.Servicos
                     List<Unidade> lstUnidades = new List<Unidade>();
                     string codigoEmpresa = rowNodes.SelectSingleNode("emp_emp_cod").InnerText;
                     string nomeLogoTipo = rowNodes.SelectSingleNode("caminho_logo").InnerText;
+                    urlLogoTipo = null;
                     if (!string.IsNullOrEmpty(nomeLogoTipo))
                     {
                         urlLogoTipo = enviarImagemStorage(nomeLogoTipo);
@@ -543,6 +545,7 @@ namespace Agenda.Servicos
             if (nodeListRows != null)
             {
                 string retorno = "";
+                string retornoEnviado = "";
                 List<string> lstCodConvEnviados = new List<string>();
                 EnvioConvenios envioConvenios = new EnvioConvenios();
                 XmlNodeList nodeListRowsConvenios = xmlDWConvenios.SelectNodes("d_api_sollevio_convenios/d_api_sollevio_convenios_row");
@@ -552,12 +555,12 @@ namespace Agenda.Servicos
                     {
                         if (rowNodes.SelectSingleNode("str_str_cod").InnerText == rowNodesConvenios.SelectSingleNode("gcc_gcc_cod").InnerText || rowNodesConvenios.SelectSingleNode("gcc_gcc_cod").InnerText == "TODAS")
                         {
-                            List<Modelo.SolleVio.SolicitacaoConvenio.Convenio> lstConvenio = new List<Modelo.SolleVio.SolicitacaoConvenio.Convenio>();
                             envioConvenios.codigoInstituicao = codigoInstituicao;
                             envioConvenios.codigoUnidade = rowNodes.SelectSingleNode("str_str_cod").InnerText;
 
                             foreach (XmlNode rowServicoConvenios in rowNodesConvenios.SelectNodes("d_api_sollevio_convenios_convenio"))
                             {
+                                List<Modelo.SolleVio.SolicitacaoConvenio.Convenio> lstConvenio = new List<Modelo.SolleVio.SolicitacaoConvenio.Convenio>();
                                 var codigoConvenio = rowServicoConvenios.SelectSingleNode("cnv_cnv_cod").InnerText;
                                 var descricaoEstendida = rowServicoConvenios.SelectSingleNode("cnv_desc_estendida_bcs").InnerText;
                                 string nomeConvenio;
@@ -593,12 +596,13 @@ namespace Agenda.Servicos
                                     break;
                                 }
                                 lstCodConvEnviados.Add("'" + codigoConvenio + "'");
+                                retornoEnviado = retorno;
                                 armazenarJson(envioConvenios, "ConvenioEnviado");
                             }
                         }
                     }
                 }
-                atualizarDataEnvio(retorno, string.Join(",", lstCodConvEnviados.ToArray()), "", "CONVENIO");
+                atualizarDataEnvio(retornoEnviado, string.Join(",", lstCodConvEnviados.ToArray()), "", "CONVENIO");
             }
         }
 
@@ -1326,14 +1330,17 @@ namespace Agenda.Servicos
             try
             {
                 var storageCloud = ConfigurarAzureStorage();
-                var stream = File.OpenRead(logotipo);
-                stream.Position = 0;
-                storageCloud.UploadFileAsync(stream, logotipo, FormatoArquivo.Bmp).GetAwaiter().GetResult();
+                using (var stream = File.OpenRead(logotipo))
+                {
+                    stream.Position = 0;
+                    storageCloud.UploadFileAsync(stream, logotipo, FormatoArquivo.Bmp).GetAwaiter().GetResult();
+                }
                 return storageCloud.urlLogoTipo;
             }
             catch (Exception ex)
             {
-                return ex.Message;
+                Console.WriteLine("Erro no envio da imagem para o storage: " + ex.Message);
+                return null;
             }
         }
 
@@ -1524,6 +1531,10 @@ namespace Agenda.Servicos
             if (!string.IsNullOrEmpty(caminhoImagem))
             {
                 var urlImagem = enviarImagemStorage(caminhoImagem);
+                if (urlImagem == null)
+                {
+                    return;
+                }
                 _interop.Add("PsvCod", psv_cod);
                 _interop.Add("PsvImgCodFoto", psv_img_cod_foto);
                 _interop.Add("UrlImagemPrestador", urlImagem);
