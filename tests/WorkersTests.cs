@@ -1,9 +1,7 @@
 using Microsoft.Extensions.Hosting;
 using RabbitMQ.Client;
 using System.Linq;
-using System.Reflection;
 using System.Text;
-using WorkerAgendamentoConsultaServices.Services;
 using Xunit;
 
 namespace Agenda.Tests
@@ -40,6 +38,8 @@ namespace Agenda.Tests
             {
                 canal.QueueDeclare("AgendamentoConsulta", true, false, false, null);
                 canal.QueuePurge("AgendamentoConsulta");
+                canal.BasicPublish("", "AgendamentoConsulta", null, Encoding.UTF8.GetBytes("{\"event\":\"appointment.created\""));
+                canal.BasicPublish("", "AgendamentoConsulta", null, Encoding.UTF8.GetBytes("{\"event\":\"appointment.created\"}"));
                 foreach (string local in new[] { "12", "999" })
                 {
                     string mensagem = "{\"event\":\"appointment.created\",\"data\":{\"id\":\"ag-w" + local + "\",\"protocol\":\"P-" + local + "\",\"location_id\":\"" + local
@@ -52,9 +52,12 @@ namespace Agenda.Tests
             host.StartAsync().Wait();
             bool confirmou = Contexto.Esperar(() => Servidores.Recebidos("ag-w12/confirm").Any() && Servidores.Recebidos("ag-w999/cancel").Any());
             host.StopAsync().Wait();
-            ((IConnection)typeof(WorkerAgendamentoConsulta).GetField("connection", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Close();
 
             Assert.True(confirmou);
+            using (IModel canal = Servidores.CanalRabbit())
+            {
+                Assert.Null(Servidores.RetirarDaFila(canal, "AgendamentoConsulta"));
+            }
             Assert.Contains("\"extended_status\":\"CONFIRMED\"", Servidores.Recebidos("ag-w12/confirm").Single());
             Assert.Contains("\"cancelation_option_id\":\"c-5\"", Servidores.Recebidos("ag-w999/cancel").Single());
         }

@@ -37,14 +37,14 @@ namespace WorkerAgendamentoConsultaServices.Services
             factory.AutomaticRecoveryEnabled = true;
             connection = factory.CreateConnection();
             channel = connection.CreateModel();
-            Thread.Sleep(TimeSpan.FromSeconds(5));
+            await Task.Delay(TimeSpan.FromSeconds(5), stoppingToken);
             DoWork();
         }
 
         private void DoWork()
         {
             Console.WriteLine("DoWork...");
-            this.AgendarConsulta();
+            this.AgendarConsulta().GetAwaiter().GetResult();
         }
 
         private async Task AgendarConsulta()
@@ -69,8 +69,20 @@ namespace WorkerAgendamentoConsultaServices.Services
                 // on this channel.
                 if (!string.IsNullOrEmpty(agendamentoObtidoFila))
                 {
-                    AgendamentoConsulta agdConsulta = JsonConvert.DeserializeObject<AgendamentoConsulta>(agendamentoObtidoFila);
-                    Console.WriteLine("Agendamento de Consulta Encontrado: " + agdConsulta.data.id);
+                    AgendamentoConsulta agdConsulta;
+                    try
+                    {
+                        agdConsulta = JsonConvert.DeserializeObject<AgendamentoConsulta>(agendamentoObtidoFila);
+                        Console.WriteLine("Agendamento de Consulta Encontrado: " + agdConsulta.data.id);
+                    }
+                    catch (Exception ex)
+                    {
+                        // A message that is not a booking can't be reported; it is acknowledged
+                        // and dropped.
+                        channel.BasicAck(ea.DeliveryTag, false);
+                        Console.WriteLine(" [*] Erro {0}.", agendamentoObtidoFila + " : " + ex.Message);
+                        return;
+                    }
                     // The scheduling service takes an HTTP context accessor; a synthetic context
                     // with a loopback remote address stands in outside a request.
                     HttpContextAccessor _accessor = new HttpContextAccessor()
@@ -84,10 +96,10 @@ namespace WorkerAgendamentoConsultaServices.Services
                         solleVioServico = new SolleVioServico(_accessor);
                         Console.WriteLine("Agendamento Consulta protocolo: " + agdConsulta.data.protocol.ToString());
                         await solleVioServico.agendarConsulta(agdConsulta);
-                        // Ack comes before the success report, so if that report throws, the catch
-                        // blocks send an error status and ack the same delivery tag again.
-                        channel.BasicAck(ea.DeliveryTag, false);
                         solleVioServico.enviarStatusAgendamentoConsulta("sucesso", agdConsulta.data.location_id, "",agdConsulta.data.id, "Agendamento de Consulta: " + agdConsulta.data.patient.name + "Realizado com sucesso.");
+                        // Ack comes after the success report, so a throw before it is acknowledged
+                        // once, by the catch blocks.
+                        channel.BasicAck(ea.DeliveryTag, false);
                         Console.WriteLine("Agendamento Consulta Realizado com sucesso: " + agdConsulta.data.id);
                     }
                     catch (SmartExcecao smartExcep)
@@ -111,10 +123,15 @@ namespace WorkerAgendamentoConsultaServices.Services
         }
 
 
-        public Task StopAsync(CancellationToken cancellationToken)
+        public override Task StopAsync(CancellationToken cancellationToken)
         {
             Console.WriteLine("Processo finalizado WorkerAgendamentoConsulta");
-            return Task.CompletedTask;
+            // Closing the connection closes its channel too.
+            if (connection != null && connection.IsOpen)
+            {
+                connection.Close();
+            }
+            return base.StopAsync(cancellationToken);
         }
     }
 }
