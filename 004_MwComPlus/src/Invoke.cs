@@ -75,8 +75,8 @@ namespace MwComPlus {
 
         public string Get(string nomeVariavel) {
             Object[] args = new Object[] { nomeVariavel };
-            // A null result from the component throws on ToString.
-            string ret = this.Tipo.InvokeMember("Get", BindingFlags.InvokeMethod, null, this.Target, args).ToString();
+            // A null result from the component comes back as null.
+            string ret = this.Tipo.InvokeMember("Get", BindingFlags.InvokeMethod, null, this.Target, args)?.ToString();
 
             return ret;
         }
@@ -86,6 +86,9 @@ namespace MwComPlus {
             // resolved.
             this.library = null;
             this.pbVersion = null;
+            if (this.target != null && Marshal.IsComObject(this.target)) {
+                Marshal.ReleaseComObject(this.target);
+            }
             this.target = null;
             this.tipo = null;
             this.userObject = null;
