@@ -50,10 +50,11 @@ namespace Agenda.Servicos
                     XmlNode cnvCodXml = node.SelectSingleNode("cnv_cnv_cod");
                     XmlNode cnvNomeXml = node.SelectSingleNode("cnv_cnv_nome");
                     XmlNode isParticularXml = node.SelectSingleNode("isparticular");   
+                    string cnvCod = cnvCodXml != null ? cnvCodXml.InnerText : "";
 
                     // Rows with the same cnv_cnv_cod collapse into one insurer, so the first row
                     // seen sets its name and Particular flag and later rows only add plans.
-                    int cnvIndex = lista.FindIndex(p => p.ConvenioId == (cnvCodXml != null ? cnvCodXml.InnerText : ""));
+                    int cnvIndex = lista.FindIndex(p => p.ConvenioId == cnvCod);
 
                     if (cnvIndex < 0)
                     {
@@ -66,7 +67,7 @@ namespace Agenda.Servicos
 
                         // Re-read after Add so cnvIndex always points at the insurer the plan
                         // belongs to.
-                        cnvIndex = lista.FindIndex(p => p.ConvenioId == (cnvCodXml != null ? cnvCodXml.InnerText : ""));
+                        cnvIndex = lista.FindIndex(p => p.ConvenioId == cnvCod);
                     }
 
                     XmlNode plnCodXml = node.SelectSingleNode("pln_pln_cod");
@@ -141,12 +142,13 @@ namespace Agenda.Servicos
                     XmlNode cnvNomeXml = node.SelectSingleNode("cnv_nome");
                     XmlNode isParticularXml = node.SelectSingleNode("isparticular");
                     XmlNode isParticularPrincipalXml = node.SelectSingleNode("isparticularprincipal");
+                    string cnvCod = cnvCodXml != null ? cnvCodXml.InnerText : "";
 
-                    int cgvIndex = gruposConvenio[cvaIndex].Convenios.FindIndex(p => p.ConvenioId == (cnvCodXml != null ? cnvCodXml.InnerText : ""));
+                    int cgvIndex = gruposConvenio[cvaIndex].Convenios.FindIndex(p => p.ConvenioId == cnvCod);
 
                     // An empty cnv_cnv_cod yields a group with no insurer; such rows can then only
                     // add plans if cgvIndex found an existing insurer.
-                    if (cgvIndex < 0 && cnvCodXml != null && !cnvCodXml.InnerText.Equals(""))
+                    if (cgvIndex < 0 && !cnvCod.Equals(""))
                     {
                         gruposConvenio[cvaIndex].Convenios.Add(new GrupoConvenioModel
                         {
