@@ -18,7 +18,6 @@ namespace Agenda.Modelo
             erro = "";
 
             StringBuilder sb = new StringBuilder();
-            StringBuilder message = new StringBuilder();
             // Zero is the unset int default and is rejected as a sequence number.
             if (SeqAgmSmkFilho == 0)
                 sb.AppendLine("Número sequencial do item inválido.");

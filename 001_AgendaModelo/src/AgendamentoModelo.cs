@@ -53,7 +53,6 @@ namespace Agenda.Modelo
             erro = "";
 
             StringBuilder sb = new StringBuilder();
-            StringBuilder message = new StringBuilder();
             if (string.IsNullOrWhiteSpace(AgmLoc))
                 sb.AppendLine("Local obrigatório.");
 

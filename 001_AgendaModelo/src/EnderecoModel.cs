@@ -6,7 +6,7 @@ namespace Agenda.Modelo
     /// </summary>
     public class EnderecoModel
     {
-        private string _logradrougo;
+        private string _logradouro;
         private string _nome;
         private string _numero;
         private string _complemento;
@@ -17,8 +17,8 @@ namespace Agenda.Modelo
         private string _telefone;
         public string Logradouro
         {
-            get => _logradrougo;
-            set => _logradrougo = value;
+            get => _logradouro;
+            set => _logradouro = value;
         }
         public string Nome
         {

@@ -25,8 +25,8 @@ namespace Agenda.Modelo
         /// </summary>
         public static bool IsValidEnum(object tipoenum, string senum)
         {
-            string[] slst = Enum.GetNames(tipoenum.GetType());
-            foreach (var s in slst)
+            string[] nomes = Enum.GetNames(tipoenum.GetType());
+            foreach (var s in nomes)
             {
                 if (s.Trim().ToUpper() == senum.Trim().ToUpper())
                 {
