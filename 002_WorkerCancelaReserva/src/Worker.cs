@@ -52,7 +52,7 @@ namespace WorkerCancelaReserva
 
         private async Task CancelarReserva()
         {
-            Microsoft.AspNetCore.Http.HttpContextAccessor httpContextAccessor = new HttpContextAccessor();
+            HttpContextAccessor httpContextAccessor = new HttpContextAccessor();
             // A fabricated request context with a loopback address gives SolleVioServico the
             // HttpContext it expects when no real request exists.
             httpContextAccessor.HttpContext = new DefaultHttpContext();
@@ -63,7 +63,6 @@ namespace WorkerCancelaReserva
             {
                 solleVioServico = new SolleVioServico(httpContextAccessor);
                 await solleVioServico.cancelarReserva();
-                await Task.CompletedTask;
             }
             catch (SmartExcecao ex)
             {
