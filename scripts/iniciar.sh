@@ -7,7 +7,7 @@ raiz="$(cd "$(dirname "$0")/.." && pwd)"
 case "${1:-}" in
     api) pasta=005_AgendaApi; dll=Agenda.Api.dll; args=(--urls http://127.0.0.1:5000)
         export ASPNETCORE_ENVIRONMENT="${ASPNETCORE_ENVIRONMENT:-Development}" ;;
-    cancela-reserva) pasta=002_WorkerCancelaReserva; dll=WorkerCancelaReserva.dll; args=() ;;
+    cancela-reserva) pasta=WorkerCancelaReserva; dll=WorkerCancelaReserva.dll; args=() ;;
     agendamento-consulta) pasta=007_WorkerAgendamentoConsultaService; dll=WorkerAgendamentoConsultaServices.dll; args=() ;;
     sollevio) exec dotnet "$raiz/stubs/SolleVio/bin/Debug/net10.0/SolleVioStandIn.dll" --urls http://127.0.0.1:5100 ;;
     *) echo "uso: $0 api|cancela-reserva|agendamento-consulta|sollevio" >&2; exit 2 ;;
