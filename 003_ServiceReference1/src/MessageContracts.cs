@@ -637,4 +637,118 @@ namespace ServiceReference1
             this.ConsultaAgendaResult = ConsultaAgendaResult;
         }
     }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ConfirmacaoRecebimentoAutorizacao", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class ConfirmacaoRecebimentoAutorizacaoRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public DTODadosLogin dtoDadosLogin;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
+        public int[] idsAutorizacoesRecebidas;
+        
+        public ConfirmacaoRecebimentoAutorizacaoRequest() {
+        }
+        
+        public ConfirmacaoRecebimentoAutorizacaoRequest(DTODadosLogin dtoDadosLogin, int[] idsAutorizacoesRecebidas) {
+            this.dtoDadosLogin = dtoDadosLogin;
+            this.idsAutorizacoesRecebidas = idsAutorizacoesRecebidas;
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ConfirmacaoRecebimentoAutorizacaoResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class ConfirmacaoRecebimentoAutorizacaoResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public bool ConfirmacaoRecebimentoAutorizacaoResult;
+        
+        public ConfirmacaoRecebimentoAutorizacaoResponse() {
+        }
+        
+        public ConfirmacaoRecebimentoAutorizacaoResponse(bool ConfirmacaoRecebimentoAutorizacaoResult) {
+            this.ConfirmacaoRecebimentoAutorizacaoResult = ConfirmacaoRecebimentoAutorizacaoResult;
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ConfirmacaoRecebimentoPaciente", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class ConfirmacaoRecebimentoPacienteRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public DTODadosLogin dtoDadosLogin;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
+        public int[] idsPacientesRecebidos;
+        
+        public ConfirmacaoRecebimentoPacienteRequest() {
+        }
+        
+        public ConfirmacaoRecebimentoPacienteRequest(DTODadosLogin dtoDadosLogin, int[] idsPacientesRecebidos) {
+            this.dtoDadosLogin = dtoDadosLogin;
+            this.idsPacientesRecebidos = idsPacientesRecebidos;
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ConfirmacaoRecebimentoPacienteResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class ConfirmacaoRecebimentoPacienteResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public bool ConfirmacaoRecebimentoPacienteResult;
+        
+        public ConfirmacaoRecebimentoPacienteResponse() {
+        }
+        
+        public ConfirmacaoRecebimentoPacienteResponse(bool ConfirmacaoRecebimentoPacienteResult) {
+            this.ConfirmacaoRecebimentoPacienteResult = ConfirmacaoRecebimentoPacienteResult;
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ConfirmacaoRecebimentoAgendamento", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class ConfirmacaoRecebimentoAgendamentoRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public DTODadosLogin dtoDadosLogin;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
+        public int[] idsAgendamentosRecebidos;
+        
+        public ConfirmacaoRecebimentoAgendamentoRequest() {
+        }
+        
+        public ConfirmacaoRecebimentoAgendamentoRequest(DTODadosLogin dtoDadosLogin, int[] idsAgendamentosRecebidos) {
+            this.dtoDadosLogin = dtoDadosLogin;
+            this.idsAgendamentosRecebidos = idsAgendamentosRecebidos;
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ConfirmacaoRecebimentoAgendamentoResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class ConfirmacaoRecebimentoAgendamentoResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public bool ConfirmacaoRecebimentoAgendamentoResult;
+        
+        public ConfirmacaoRecebimentoAgendamentoResponse() {
+        }
+        
+        public ConfirmacaoRecebimentoAgendamentoResponse(bool ConfirmacaoRecebimentoAgendamentoResult) {
+            this.ConfirmacaoRecebimentoAgendamentoResult = ConfirmacaoRecebimentoAgendamentoResult;
+        }
+    }
 }
