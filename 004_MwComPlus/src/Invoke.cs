@@ -8,20 +8,20 @@ namespace MwComPlus {
     public class Invoke : IDisposable {
         private string userObject;
         private string library;
-        private string pbVersion;
+        private string progId;
         private object target;
         private Type tipo;
 
         public Invoke(string userObject, string library) {
             this.userObject = userObject;
             this.library = library;
-            this.pbVersion = "smart11.ucom_invoke_function";
+            this.progId = "smart11.ucom_invoke_function";
         }
 
-        public Invoke(string userObject, string library, string pbVersion) {
+        public Invoke(string userObject, string library, string progId) {
             this.userObject = userObject;
             this.library = library;
-            this.pbVersion = pbVersion;
+            this.progId = progId;
         }
 
         /// <summary>
@@ -31,9 +31,9 @@ namespace MwComPlus {
             get {
                 // An unregistered ProgID (always, off Windows) falls back to a loaded class that
                 // carries the same ProgId attribute; resolved once, as Add, invoke and Get all use it.
-                return this.tipo ?? (this.tipo = Type.GetTypeFromProgID(this.pbVersion, false) ?? AppDomain.CurrentDomain.GetAssemblies()
+                return this.tipo ?? (this.tipo = Type.GetTypeFromProgID(this.progId, false) ?? AppDomain.CurrentDomain.GetAssemblies()
                     .Where(a => !a.IsDynamic).SelectMany(a => a.GetExportedTypes())
-                    .FirstOrDefault(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == this.pbVersion));
+                    .FirstOrDefault(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == this.progId));
             }
         }
 
@@ -76,16 +76,14 @@ namespace MwComPlus {
         public string Get(string nomeVariavel) {
             Object[] args = new Object[] { nomeVariavel };
             // A null result from the component comes back as null.
-            string ret = this.Tipo.InvokeMember("Get", BindingFlags.InvokeMethod, null, this.Target, args)?.ToString();
-
-            return ret;
+            return this.Tipo.InvokeMember("Get", BindingFlags.InvokeMethod, null, this.Target, args)?.ToString();
         }
 
         public void Dispose() {
-            // After Dispose, pbVersion is null, so any further call fails when the type is
+            // After Dispose, progId is null, so any further call fails when the type is
             // resolved.
             this.library = null;
-            this.pbVersion = null;
+            this.progId = null;
             if (this.target != null && Marshal.IsComObject(this.target)) {
                 Marshal.ReleaseComObject(this.target);
             }
