@@ -118,10 +118,10 @@ namespace Agenda.Api
                 });
 
             // Utilização do Jwt Bearer Token.
-            services.AddAuthentication(optios =>
+            services.AddAuthentication(options =>
             {
-                optios.DefaultAuthenticateScheme = "JwtBearer";
-                optios.DefaultChallengeScheme = "JwtBearer";
+                options.DefaultAuthenticateScheme = "JwtBearer";
+                options.DefaultChallengeScheme = "JwtBearer";
             }).AddJwtBearer("JwtBearer", options =>
             {
                 options.TokenValidationParameters = new TokenValidationParameters

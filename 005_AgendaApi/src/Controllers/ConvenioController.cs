@@ -44,8 +44,8 @@ namespace Agenda.Api.Controllers
         {
             try
             {
-                bool particularFormatado = particular.ToUpper() == "S" || particular.ToUpper() == "N";
-                if (!particularFormatado)
+                bool particularValido = particular.ToUpper() == "S" || particular.ToUpper() == "N";
+                if (!particularValido)
                     return BadRequest("O parâmetro deve ser 'S' ou 'N' ");
 
                 List<ConvenioModel> result = _servico.obter(particular);
@@ -67,8 +67,8 @@ namespace Agenda.Api.Controllers
         {
             try
             {
-                bool particularFormatado = particular.ToUpper() == "S" || particular.ToUpper() == "N";
-                if (!particularFormatado && !particular.Equals(""))
+                bool particularValido = particular.ToUpper() == "S" || particular.ToUpper() == "N";
+                if (!particularValido && !particular.Equals(""))
                     return BadRequest("O parâmetro deve ser 'S', 'N' ou vazio ");
 
                 List<GrupoConveniosModel> result = _servico.obterAgrupado(particular);

@@ -334,8 +334,7 @@ namespace Agenda.Api.Controllers
         public ActionResult<string> Post(string codigoInstituicao, string codigoUnidade, string codigoConvenio, string codigoPlano, [FromBody] string[] filtroExamesCobertura, string origem)
         {
             try {
-                var retorno = new EnvioExamesCobertura();
-                retorno = solleVioServico.validarCobertura(codigoInstituicao,codigoUnidade,codigoConvenio,codigoPlano,filtroExamesCobertura,origem);
+                var retorno = solleVioServico.validarCobertura(codigoInstituicao,codigoUnidade,codigoConvenio,codigoPlano,filtroExamesCobertura,origem);
                 return Ok(retorno);
             }catch (SmartExcecao ex){
                 return BadRequest(ex.Data);
