@@ -5,7 +5,7 @@
 set -euo pipefail
 raiz="$(cd "$(dirname "$0")/.." && pwd)"
 case "${1:-}" in
-    api) pasta=005_AgendaApi; dll=Agenda.Api.dll; args=(--urls http://127.0.0.1:5000)
+    api) pasta=Agenda.Api; dll=Agenda.Api.dll; args=(--urls http://127.0.0.1:5000)
         export ASPNETCORE_ENVIRONMENT="${ASPNETCORE_ENVIRONMENT:-Development}" ;;
     cancela-reserva) pasta=WorkerCancelaReserva; dll=WorkerCancelaReserva.dll; args=() ;;
     agendamento-consulta) pasta=007_WorkerAgendamentoConsultaService; dll=WorkerAgendamentoConsultaServices.dll; args=() ;;
