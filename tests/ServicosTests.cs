@@ -112,7 +112,7 @@ namespace Agenda.Tests
         {
             var servico = new AgendaServico(Contexto.Criar());
 
-            Assert.Equal("{\"protocolo\":\"RSV-2026-0001\"}", servico.ReseservarHorarioAgendamento(new Reserva { codigoUnidade = "12" }));
+            Assert.Equal("{\"protocolo\":\"RSV-2026-0001\"}", servico.ReservarHorarioAgendamento(new Reserva { codigoUnidade = "12" }));
             AgendaConfirmarMarcacaoResposta reserva = servico.AgendarReserva(new AgendamentoReserva { protocolo = "RSV-2026-0001" });
             Assert.Equal("70002", reserva.AgendaId);
             Assert.Equal(new DateTime(2026, 12, 21, 9, 0, 0), reserva.DataAgmFim);

@@ -673,7 +673,7 @@ namespace Agenda.Servicos
         /// <summary>
         /// Reservar agendamento
         /// </summary>
-        public string ReseservarHorarioAgendamento(Reserva reservaAgendamento)
+        public string ReservarHorarioAgendamento(Reserva reservaAgendamento)
         {
             // The caller receives only the protocol, wrapped as JSON: {"protocolo": value}.
             _interop.InvokePB("ReservarHorarioAgendamento", reservaAgendamento, true);

@@ -24,9 +24,9 @@ namespace Agenda.Servicos
 
         /// <summary>
         /// Returns null when the blob does not exist, otherwise a read-only SAS URL valid until
-        /// expiressOn.
+        /// expiresOn.
         /// </summary>
-        public async Task<string> GetTempUrl(string filePath, DateTime expiressOn)
+        public async Task<string> GetTempUrl(string filePath, DateTime expiresOn)
         {
             var blobClient = await GetBlobClientFile(filePath);
             var exists = await blobClient.ExistsAsync();
@@ -51,7 +51,7 @@ namespace Agenda.Servicos
 
             var blobProperties = await blobClient.GetPropertiesAsync();
 
-            sasBuilder.ExpiresOn = expiressOn;
+            sasBuilder.ExpiresOn = expiresOn;
             sasBuilder.SetPermissions(BlobSasPermissions.Read); //Give access to read
             // The stored content type is signed into the URL so the download is served with the
             // same type.

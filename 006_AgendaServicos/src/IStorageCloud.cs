@@ -13,6 +13,6 @@ namespace Agenda.Servicos
         /// <summary>
         /// Returns a link that expires at the given moment.
         /// </summary>
-        Task<string> GetTempUrl(string filePath, DateTime expiressOn);
+        Task<string> GetTempUrl(string filePath, DateTime expiresOn);
     }
 }

@@ -398,7 +398,7 @@ namespace Agenda.Servicos
             return retorno;
         }
 
-        public string enviarStatusAutorizacaConvenio(StatusAgendamento statusAgendamento, string codigoUnidade, string codigoInstituicao)
+        public string enviarStatusAutorizacaoConvenio(StatusAgendamento statusAgendamento, string codigoUnidade, string codigoInstituicao)
         {
             _interop.Add("codigoInstituicao", codigoInstituicao);
             _interop.Add("codigoUnidade", codigoUnidade);
@@ -1590,7 +1590,7 @@ namespace Agenda.Servicos
                 statusAgendamentoAutorizacaoConvenio.linkCheckin, statusAgendamentoAutorizacaoConvenio.numeroCheckin, statusAgendamentoAutorizacaoConvenio.qrCode);
             var retorno = JsonConvert.SerializeObject(statusAgendamentoConvenio);
             StatusAgendamento statusAgendamento1 = new StatusAgendamento(codigoInstituicao, statusAgendamentoConvenio.codigoAgendamento, "autorizacao_convenio", retorno);
-            enviarStatusAutorizacaConvenio(statusAgendamento1, statusAgendamentoConvenio.codigoUnidade, codigoInstituicao);
+            enviarStatusAutorizacaoConvenio(statusAgendamento1, statusAgendamentoConvenio.codigoUnidade, codigoInstituicao);
             armazenarJson(statusAgendamento1, "StatusAutorizacaoConvenio");
             await Task.CompletedTask;
         }

@@ -21,7 +21,7 @@ namespace Agenda.Servicos.Interfaces
         void AgendarVacinas(AgendamentoModelo value);
         List<AgendaProcedimentoModel> obterHorariosLivresEspecialidade(AgendaFiltroEspecialidade filtro);
         string ConfirmarStatusPresencaAgendamento(AgendaStatusPresenca agendaStatusPresenca);
-        string ReseservarHorarioAgendamento(Reserva reservaAgendamento);
+        string ReservarHorarioAgendamento(Reserva reservaAgendamento);
         AgendaConfirmarMarcacaoResposta AgendarReserva(AgendamentoReserva agendamentoReserva);
         string BloquearAgenda(AgendaBloqueio agendaBloqueio);
         string DesbloquearAgenda(AgendaDesbloqueio agendaDesbloqueio);
