@@ -95,8 +95,8 @@ namespace Agenda.Servicos
                 {
                     foreach (XmlNode node in nodes)
                     {
-                        System.DateTime dateTime;
-                        System.DateTime dataExpiraConfim;
+                        System.DateTime dataHoraIni;
+                        System.DateTime dataHoraFim;
 
                         var idAgendaXml = node.SelectSingleNode("agm_id");
                         var dataIni = node.SelectSingleNode("agm_hini");
@@ -108,14 +108,14 @@ namespace Agenda.Servicos
 
                         if (dataIni != null)
                         {
-                            dateTime = Convert.ToDateTime(dataIni.InnerText);
+                            dataHoraIni = Convert.ToDateTime(dataIni.InnerText);
                         }
                         if (dataFim != null)
                         {
-                           dataExpiraConfim= Convert.ToDateTime(dataFim.InnerText);
+                           dataHoraFim= Convert.ToDateTime(dataFim.InnerText);
                         }
-                        System.DateTime.TryParse(dataIni?.InnerText, out dateTime);  
-                        System.DateTime.TryParse(dataFim?.InnerText, out dataExpiraConfim);
+                        System.DateTime.TryParse(dataIni?.InnerText, out dataHoraIni);  
+                        System.DateTime.TryParse(dataFim?.InnerText, out dataHoraFim);
 
                         // Each result row builds a new response and replaces the previous one, so
                         // only the last row is returned. When the backend returns no XML, or no
@@ -123,8 +123,8 @@ namespace Agenda.Servicos
                         reservaConfirmar = new AgendaConfirmarMarcacaoResposta
                         {
                             AgendaId = idAgendaXml != null ? idAgendaXml.InnerText : "",
-                            DataAgmIni = dateTime,
-                            DataAgmFim = dataExpiraConfim,
+                            DataAgmIni = dataHoraIni,
+                            DataAgmFim = dataHoraFim,
                             ProcedimentoId = procedimentoIdXml != null ? procedimentoIdXml.InnerText : "",
                             ProtocoloAgendamento = protocoloAgendamentoXml != null ? protocoloAgendamentoXml.InnerText : "",
                             AgendaLoc = agendaLocXml != null ? agendaLocXml.InnerText : "",
@@ -336,7 +336,7 @@ namespace Agenda.Servicos
                         var valor = node.SelectSingleNode("agm_agm_valor");
                         var agendaId = node.SelectSingleNode("agm_agm_id");
                         var statusXml = node.SelectSingleNode("agm_agm_stat");
-                        var Str_cod2 = node.SelectSingleNode("agm_agm_str_cod");
+                        var Str_cod = node.SelectSingleNode("agm_agm_str_cod");
                         var Str_nome = node.SelectSingleNode("str_str_nome");
                         var PlnCod = node.SelectSingleNode("agm_agm_pln");
                         var PlnNome = node.SelectSingleNode("pln_pln_nome");
@@ -425,7 +425,7 @@ namespace Agenda.Servicos
                             AgendaId = agendaId != null ? agendaId.InnerText : "",
                             PacienteId = Pac != null ? Pac.InnerText : "",
                             PacienteNome = PacNome != null ? PacNome.InnerText : "",
-                            UnidadeId = Str_cod2 != null ? Str_cod2.InnerText : "",
+                            UnidadeId = Str_cod != null ? Str_cod.InnerText : "",
                             UnidadeNome = Str_nome != null ? Str_nome.InnerText : "",
                             UnidadeEndereco = endereco,
                             EnderecoColetaDomiciliar = enderecoColeta,
@@ -507,9 +507,9 @@ namespace Agenda.Servicos
             // The appointment is first serialised to XML and checked by IsValidSaveXml. An invalid
             // document is reported as a plain Exception carrying the validation message, and it
             // never reaches the backend.
-            var x = new System.Xml.Serialization.XmlSerializer(typeof(AgendamentoModelo));
+            var serializador = new System.Xml.Serialization.XmlSerializer(typeof(AgendamentoModelo));
             var stream = new System.IO.MemoryStream();
-            x.Serialize(stream, agendamento);
+            serializador.Serialize(stream, agendamento);
 
             string xml = System.Text.Encoding.UTF8.GetString(stream.ToArray());
             var xDocumento = new System.Xml.XmlDocument();
@@ -701,15 +701,15 @@ namespace Agenda.Servicos
 
             DateTime? DataAgmIni = null;
             DateTime? DataAgmFim = null;
-            DateTime data;
-            if (DateTime.TryParse(xmlDataAgmIni, out data))
+            DateTime dataIni;
+            if (DateTime.TryParse(xmlDataAgmIni, out dataIni))
             {
-                DataAgmIni = data;
+                DataAgmIni = dataIni;
             }
-            DateTime data2;
-            if (DateTime.TryParse(xmlDataAgmFim, out data2))
+            DateTime dataFim;
+            if (DateTime.TryParse(xmlDataAgmFim, out dataFim))
             {
-                DataAgmFim = data2;
+                DataAgmFim = dataFim;
             }
 
             return new AgendaConfirmarMarcacaoResposta

@@ -73,7 +73,7 @@ namespace Agenda.Servicos
         public string Publicador(Modelo.SolleVio.TipoSolicitacao tipoSolicitacao, string conteudo)
         {
             var url = uri + "/publicador/v1/";
-            String componente = "";
+            String resposta = "";
             switch (tipoSolicitacao)
             {
                 case Modelo.SolleVio.TipoSolicitacao.UNIDADES:
@@ -113,12 +113,12 @@ namespace Agenda.Servicos
             System.Net.ServicePointManager.Expect100Continue = false;
             System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
 
-            var str = System.Text.Encoding.UTF8.GetBytes(conteudo);
+            var dados = System.Text.Encoding.UTF8.GetBytes(conteudo);
 
             try
             {
-                var responsebytes = client.UploadData(url, str);
-                componente = System.Text.Encoding.UTF8.GetString(responsebytes);
+                var responsebytes = client.UploadData(url, dados);
+                resposta = System.Text.Encoding.UTF8.GetString(responsebytes);
             }
             catch (WebException e) when (e.Response == null)
             {
@@ -134,7 +134,7 @@ namespace Agenda.Servicos
                 }
             }
 
-            return componente;
+            return resposta;
         }
 
         public string ObterUrlToken(string token)
@@ -248,7 +248,7 @@ namespace Agenda.Servicos
         {
             // The extended-expiration flag is always requested.
             var url = uri + "/v1/arquivos/" + idImagem + "?yearExtendedExpiration=true";
-            String componente = "";
+            String resposta = "";
 
             WebClient client = new WebClient();
             client.Headers.Add("Px-Subscription-Key", pxSubscriptionKey);
@@ -256,8 +256,8 @@ namespace Agenda.Servicos
 
             try
             {
-                componente = client.DownloadString(url);
-                Console.WriteLine("Url da imagem retornada pelo barramento: " + componente);
+                resposta = client.DownloadString(url);
+                Console.WriteLine("Url da imagem retornada pelo barramento: " + resposta);
             }
             catch (WebException e) when (e.Response == null)
             {
@@ -277,7 +277,7 @@ namespace Agenda.Servicos
                 }
             }
 
-            return componente;
+            return resposta;
         }
 
         private class JsonResponse

@@ -60,7 +60,7 @@ namespace Agenda.Servicos
         public string confirmarAgendamentoConsulta(string codigoAgendamento, string statusConfirmaAgendamentoConsulta)
         {
             var url = uri + "appointments/" + codigoAgendamento + "/confirm";
-            String componente = "";
+            String resposta = "";
 
             WebClient client = new WebClient();
             client.Headers.Add("Content-Type", "application/json");
@@ -69,12 +69,12 @@ namespace Agenda.Servicos
             System.Net.ServicePointManager.Expect100Continue = false;
             System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
 
-            var str = System.Text.Encoding.UTF8.GetBytes(statusConfirmaAgendamentoConsulta);
+            var dados = System.Text.Encoding.UTF8.GetBytes(statusConfirmaAgendamentoConsulta);
 
             try
             {
-                var responsebytes = client.UploadData(url, str);
-                componente = System.Text.Encoding.UTF8.GetString(responsebytes);
+                var responsebytes = client.UploadData(url, dados);
+                resposta = System.Text.Encoding.UTF8.GetString(responsebytes);
             }
             catch (WebException e) when (e.Response == null)
             {
@@ -87,12 +87,12 @@ namespace Agenda.Servicos
                 // error's message when no answer came). Callers must check for this prefix.
                 using (var stream = new StreamReader(e.Response.GetResponseStream()))
                 {
-                    componente = "Erro no envio da confirmação do agendamento: " + codigoAgendamento + " - " + stream.ReadToEnd().ToString();
-                    return componente;
+                    resposta = "Erro no envio da confirmação do agendamento: " + codigoAgendamento + " - " + stream.ReadToEnd().ToString();
+                    return resposta;
                 }
             }
 
-            return componente;
+            return resposta;
         }
         /// <summary>
         /// Mirrors the confirmation call against appointments/{code}/cancel, with the same body,
@@ -101,7 +101,7 @@ namespace Agenda.Servicos
         public string cancelarAgendamentoConsulta(string codigoAgendamento, string statusCancelaAgendamentoConsulta)
         {
             var url = uri + "appointments/" + codigoAgendamento + "/cancel";
-            String componente = "";
+            String resposta = "";
 
             WebClient client = new WebClient();
             client.Headers.Add("Content-Type", "application/json");
@@ -110,12 +110,12 @@ namespace Agenda.Servicos
             System.Net.ServicePointManager.Expect100Continue = false;
             System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
 
-            var str = System.Text.Encoding.UTF8.GetBytes(statusCancelaAgendamentoConsulta);
+            var dados = System.Text.Encoding.UTF8.GetBytes(statusCancelaAgendamentoConsulta);
 
             try
             {
-                var responsebytes = client.UploadData(url, str);
-                componente = System.Text.Encoding.UTF8.GetString(responsebytes);
+                var responsebytes = client.UploadData(url, dados);
+                resposta = System.Text.Encoding.UTF8.GetString(responsebytes);
             }
             catch (WebException e) when (e.Response == null)
             {
@@ -127,12 +127,12 @@ namespace Agenda.Servicos
                 // callers can tell a failed cancellation from a server reply.
                 using (var stream = new StreamReader(e.Response.GetResponseStream()))
                 {
-                    componente = "Erro no envio do cancelamento do agendamento: " + codigoAgendamento + " - " + stream.ReadToEnd().ToString();
-                    return componente;
+                    resposta = "Erro no envio do cancelamento do agendamento: " + codigoAgendamento + " - " + stream.ReadToEnd().ToString();
+                    return resposta;
                 }
             }
 
-            return componente;
+            return resposta;
         }
 
         private class JsonResponse

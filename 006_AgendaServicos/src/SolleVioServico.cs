@@ -152,15 +152,15 @@ namespace Agenda.Servicos
         public void retornarStatusAgendamento(string erro, string codigoAgendamento, string nomePaciente, string codigoUnidade)
         {
             var mensagem = erro;
-            var statusAgendamento = "cancelado_instituicao";
+            var status = "cancelado_instituicao";
             if (erro.Trim() == "")
             {
                 mensagem = "Agendamento paciente: " + nomePaciente + " realizado com sucesso.";
-                statusAgendamento = "confirmado";
+                status = "confirmado";
             }
-            StatusAgendamento statusAgendamento1 = new StatusAgendamento(_interop.Get("codInstituicao"), codigoAgendamento, statusAgendamento, mensagem);
-            enviarStatusAgendamento(statusAgendamento1, codigoUnidade, _interop.Get("codInstituicao"));
-            armazenarJson(statusAgendamento1, "statusAgendamento");
+            StatusAgendamento statusAgendamento = new StatusAgendamento(_interop.Get("codInstituicao"), codigoAgendamento, status, mensagem);
+            enviarStatusAgendamento(statusAgendamento, codigoUnidade, _interop.Get("codInstituicao"));
+            armazenarJson(statusAgendamento, "statusAgendamento");
         }
 
         private static string obterCaminhoArquivoTemp(string arquivo)
@@ -178,10 +178,10 @@ namespace Agenda.Servicos
         private AgendamentoExame tratarUrlMidiasExame(AgendamentoExame agendamentoExame)
         {
             string urlMidias = "";
-            long incrimentoImg = 0;
+            long incrementoImg = 0;
             foreach (var media in agendamentoExame.midias)
             {
-                incrimentoImg++;
+                incrementoImg++;
                 urlMidias = obterUrlMidia(media.token);
                 urlMidias = urlMidias.Remove(0, 8);
                 urlMidias = urlMidias.Remove(urlMidias.Length - 2, 2);
@@ -195,7 +195,7 @@ namespace Agenda.Servicos
                 using (WebClient wc = new WebClient())
                 {
                     prefixoData = DateTime.UtcNow.ToString("ddMMyyyyHHmmss", CultureInfo.InvariantCulture);
-                    arquivo = prefixoData + "_" + identificador + "_" + incrimentoImg.ToString() + imagem;
+                    arquivo = prefixoData + "_" + identificador + "_" + incrementoImg.ToString() + imagem;
                     wc.DownloadFile(new Uri(urlMidias), obterCaminhoArquivoTemp(arquivo));
                 }
                 media.token = arquivo;
@@ -272,10 +272,10 @@ namespace Agenda.Servicos
         private AgendamentoVacina tratarUrlMidiasVacina(AgendamentoVacina agendamentoVacina)
         {
             string urlMidias = "";
-            long incrimentoImg = 0;
+            long incrementoImg = 0;
             foreach (var media in agendamentoVacina.midias)
             {
-                incrimentoImg++;
+                incrementoImg++;
                 urlMidias = obterUrlMidia(media.token);
                 urlMidias = urlMidias.Remove(0, 8);
                 urlMidias = urlMidias.Remove(urlMidias.Length - 2, 2);
@@ -289,7 +289,7 @@ namespace Agenda.Servicos
                 using (WebClient wc = new WebClient())
                 {
                     prefixoData = DateTime.UtcNow.ToString("ddMMyyyyHHmmss", CultureInfo.InvariantCulture);
-                    arquivo = prefixoData + "_" + identificador + "_" + incrimentoImg.ToString() + imagem;
+                    arquivo = prefixoData + "_" + identificador + "_" + incrementoImg.ToString() + imagem;
                     wc.DownloadFile(new Uri(urlMidias), obterCaminhoArquivoTemp(arquivo));
                 }
                 media.token = arquivo;
@@ -1023,7 +1023,7 @@ namespace Agenda.Servicos
                 foreach (XmlNode rowNodes in nodeListRows)
                 {
                     {
-                        List<Disponibilidade> lstMovtos = new List<Disponibilidade>();
+                        List<Disponibilidade> lstDisponibilidade = new List<Disponibilidade>();
                         foreach (XmlNode recordNode in rowNodes.SelectNodes("d_api_sollevio_consulta_horarios_group1"))
                         {
                             var data = recordNode.SelectSingleNode("disponibilidade_data").InnerText;
@@ -1061,9 +1061,9 @@ namespace Agenda.Servicos
 
 
 
-                                lstMovtos.Add(disponibilidade);
+                                lstDisponibilidade.Add(disponibilidade);
                             }
-                            envioConsultaHorarios.disponibilidade = lstMovtos;
+                            envioConsultaHorarios.disponibilidade = lstDisponibilidade;
 
                         }
                     }
@@ -1137,7 +1137,7 @@ namespace Agenda.Servicos
                 foreach (XmlNode rowNodes in nodeListRows)
                 {
                     {
-                        List<DisponibilidadeVacina> lstMovtos = new List<DisponibilidadeVacina>();
+                        List<DisponibilidadeVacina> lstDisponibilidade = new List<DisponibilidadeVacina>();
                         foreach (XmlNode recordNode in rowNodes.SelectNodes("d_api_sollevio_consulta_horarios_group1"))
                         {
                             var data = recordNode.SelectSingleNode("disponibilidade_data").InnerText;
@@ -1175,9 +1175,9 @@ namespace Agenda.Servicos
 
 
 
-                                lstMovtos.Add(disponibilidade);
+                                lstDisponibilidade.Add(disponibilidade);
                             }
-                            envioConsultaHorarios.disponibilidade = lstMovtos;
+                            envioConsultaHorarios.disponibilidade = lstDisponibilidade;
                         }
                     }
                 }
@@ -1589,9 +1589,9 @@ namespace Agenda.Servicos
                 statusAgendamentoAutorizacaoConvenio.codigoAgendamento, statusAgendamentoAutorizacaoConvenio.procedimentos,
                 statusAgendamentoAutorizacaoConvenio.linkCheckin, statusAgendamentoAutorizacaoConvenio.numeroCheckin, statusAgendamentoAutorizacaoConvenio.qrCode);
             var retorno = JsonConvert.SerializeObject(statusAgendamentoConvenio);
-            StatusAgendamento statusAgendamento1 = new StatusAgendamento(codigoInstituicao, statusAgendamentoConvenio.codigoAgendamento, "autorizacao_convenio", retorno);
-            enviarStatusAutorizacaoConvenio(statusAgendamento1, statusAgendamentoConvenio.codigoUnidade, codigoInstituicao);
-            armazenarJson(statusAgendamento1, "StatusAutorizacaoConvenio");
+            StatusAgendamento statusAgendamento = new StatusAgendamento(codigoInstituicao, statusAgendamentoConvenio.codigoAgendamento, "autorizacao_convenio", retorno);
+            enviarStatusAutorizacaoConvenio(statusAgendamento, statusAgendamentoConvenio.codigoUnidade, codigoInstituicao);
+            armazenarJson(statusAgendamento, "StatusAutorizacaoConvenio");
             await Task.CompletedTask;
         }
 
