@@ -23,7 +23,6 @@ namespace Agenda.Servicos
         public void anexar(ArquivoModel model, long paciente)
         {
             string arquivo = string.Empty;
-            XmlDocument xml = new XmlDocument();
             // The generated name plus the validated extension forms a relative path, so the file
             // is written to the process working directory.
             arquivo = Funcoes.GerarNomeArquivo(model.NomeArquivo) + "." + ValidarExtensao(model.TipoArquivo);
@@ -57,7 +56,6 @@ namespace Agenda.Servicos
         {
             string arquivo = string.Empty;
             string tipoDocumento = string.Empty;
-            XmlDocument xml = new XmlDocument();
             arquivo = Funcoes.GerarNomeArquivo(model.NomeArquivo) + "." + ValidarExtensao(model.TipoArquivo);
             tipoDocumento = model.TipoDocumento;
             File.WriteAllBytes(arquivo, Convert.FromBase64String(model.Arquivo));

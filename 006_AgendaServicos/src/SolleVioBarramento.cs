@@ -210,9 +210,7 @@ namespace Agenda.Servicos
                 {
                     // The full path given is sent as the file name, not just its last segment.
                     formData.Add(new StreamContent(new FileStream(caminhoImagem, FileMode.Open, FileAccess.Read)), "arquivo", caminhoImagem);
-                    var resposta = new HttpResponseMessage();
-
-                    resposta = await cliente.PostAsync(url, formData);
+                    var resposta = await cliente.PostAsync(url, formData);
                     if (resposta.IsSuccessStatusCode)
                     {
                         // The JSON reply must have a string "id" property, otherwise GetProperty

@@ -87,8 +87,7 @@ namespace Agenda.Servicos
                 // error's message when no answer came). Callers must check for this prefix.
                 using (var stream = new StreamReader(e.Response.GetResponseStream()))
                 {
-                    resposta = "Erro no envio da confirmação do agendamento: " + codigoAgendamento + " - " + stream.ReadToEnd().ToString();
-                    return resposta;
+                    return "Erro no envio da confirmação do agendamento: " + codigoAgendamento + " - " + stream.ReadToEnd();
                 }
             }
 
@@ -127,8 +126,7 @@ namespace Agenda.Servicos
                 // callers can tell a failed cancellation from a server reply.
                 using (var stream = new StreamReader(e.Response.GetResponseStream()))
                 {
-                    resposta = "Erro no envio do cancelamento do agendamento: " + codigoAgendamento + " - " + stream.ReadToEnd().ToString();
-                    return resposta;
+                    return "Erro no envio do cancelamento do agendamento: " + codigoAgendamento + " - " + stream.ReadToEnd();
                 }
             }
 

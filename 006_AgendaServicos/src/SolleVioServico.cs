@@ -339,7 +339,6 @@ namespace Agenda.Servicos
             Task.Run(() =>
             {
                 XmlDocument xmlDW = new XmlDocument();
-                XmlDocument xmlDWEnvio = new XmlDocument();
                 _interop.Add("codigoInstituicao", codigoInstituicao);
                 _interop.InvokePB("GetConfigs", null, false);
                 string codServidor = _interop.Get("codInstituicao");
@@ -612,7 +611,6 @@ namespace Agenda.Servicos
             if (nodeListRows != null)
             {
                 string retorno = "";
-                List<string> lstComplementosEnviados = new List<string>();
                 foreach (XmlNode rowNodes in nodeListRows)
                 {
                     EnvioExames envioExames = new EnvioExames();
@@ -634,7 +632,6 @@ namespace Agenda.Servicos
                             {
                                 List<Exames> lstExames = new List<Exames>();
                                 Exames exames = new Exames();
-                                var tabelaPadrao = rowNodesExames.SelectSingleNode("smk_tipo").InnerText;
                                 exames.id = rowNodesExames.SelectSingleNode("smk_cod").InnerText;
                                 exames.tipo = rowNodesExames.SelectSingleNode("smk_tipo").InnerText;
                                 List<string> lstCodTabelaPadrao = new List<string>();
@@ -644,8 +641,7 @@ namespace Agenda.Servicos
                                 exames.sexo = rowNodesExames.SelectSingleNode("smk_sexo").InnerText;
                                 exames.coletaDomiciliar = Convert.ToBoolean(rowNodesExames.SelectSingleNode("coleta_domiciliar").InnerText);
                                 exames.preparo = rowNodesExames.SelectSingleNode("smk_inst").InnerText;
-                                double preco = Convert.ToDouble(rowNodesExames.SelectSingleNode("preco").InnerText);
-                                exames.preco = preco;
+                                exames.preco = Convert.ToDouble(rowNodesExames.SelectSingleNode("preco").InnerText);
                                 exames.tipoEvento = rowNodesExames.SelectSingleNode("tipoevento").InnerText;
                                 exames.exibeMarketplace = rowNodesExames.SelectSingleNode("smk_ind_sollevio").InnerText != "" ? Convert.ToBoolean(rowNodesExames.SelectSingleNode("smk_ind_sollevio").InnerText) : false;
                                 exames.exibeAutoagendamento = rowNodesExames.SelectSingleNode("smk_ind_sollevio_wl").InnerText != "" ? Convert.ToBoolean(rowNodesExames.SelectSingleNode("smk_ind_sollevio_wl").InnerText) : false;
@@ -767,7 +763,6 @@ namespace Agenda.Servicos
             if (nodeListRows != null)
             {
                 string retorno = "";
-                List<string> lstComplementosEnviados = new List<string>();
                 foreach (XmlNode rowNodes in nodeListRows)
                 {
                     EnvioVacinas envioVacinas = new EnvioVacinas();
@@ -788,7 +783,6 @@ namespace Agenda.Servicos
                             {
                                 List<Vacinas> lstVacinas = new List<Vacinas>();
                                 Vacinas vacinas = new Vacinas();
-                                var tabelaPadrao = rowNodesExames.SelectSingleNode("smk_tipo").InnerText;
                                 vacinas.id = rowNodesExames.SelectSingleNode("smk_cod").InnerText;
                                 vacinas.tipo = rowNodesExames.SelectSingleNode("smk_tipo").InnerText;
                                 List<string> lstCodTabelaPadrao = new List<string>(); ;
@@ -933,18 +927,17 @@ namespace Agenda.Servicos
         }
         private string ajustarTipoAgendamento(string tipoAgendamento)
         {
-            string auxtipoAgendamento;
             if (tipoAgendamento.Contains("0"))
             {
-                return auxtipoAgendamento = "padrao";
+                return "padrao";
             }
             else if (tipoAgendamento.Contains("1"))
             {
-                return auxtipoAgendamento = "guia_domicilio";
+                return "guia_domicilio";
             }
             else if (tipoAgendamento.Contains("2"))
             {
-                return auxtipoAgendamento = "guia_unidade";
+                return "guia_unidade";
             }
             else
             {
@@ -956,7 +949,6 @@ namespace Agenda.Servicos
             _interop.Add("codigoInstituicao", codigoInstituicao);
             _interop.Add("codigoUnidade", filtroHorarios.codigoUnidade);
             _interop.InvokePB("GetConfigs", null, false);
-            var codInstituicao = codigoInstituicao;
             _solleVioBarramento = new SolleVioBarramento(_interop.Get("uri"), _interop.Get("scope"),
                 _interop.Get("clientId"), _interop.Get("clientSecret"), _interop.Get("pxSubscriptionKey"));
             _solleVioBarramento.GetToken();
@@ -990,7 +982,7 @@ namespace Agenda.Servicos
             xmlDW.LoadXml(_interop.Get("XML"));
 
             EnvioConsultaHorarios envioConsultaHorarios = new EnvioConsultaHorarios();
-            envioConsultaHorarios.codigoInstituicao = codInstituicao;
+            envioConsultaHorarios.codigoInstituicao = codigoInstituicao;
             envioConsultaHorarios.codigoUnidade = filtroHorarios.codigoUnidade;
             bool boolcoletaDomiciliar = false;
             if (filtroHorarios.tipoAgendamento.Contains("guia_domicilio"))
@@ -1030,14 +1022,12 @@ namespace Agenda.Servicos
                             if (data != "")
                             {
                                 Disponibilidade disponibilidade = new Disponibilidade();
-                                ExameConsultaHorario exameHorario = new ExameConsultaHorario();
                                 disponibilidade.exames = new List<string>();
                                 disponibilidade.data = DateTime.Parse(data).ToString("dd-MM-yyyy");
                                 disponibilidade.exames.Add(recordNode.SelectSingleNode("disponibilidade_smk_cod").InnerText);
 
 
 
-                                List<HorarioInicio> horarioIniciosL = new List<HorarioInicio>();
                                 disponibilidade.horarios = new Dictionary<string, List<ExameHorarioInicio>>();
                                 foreach (XmlNode recordGroup2Node in recordNode.SelectNodes("d_api_sollevio_consulta_horarios_group2"))
                                 {
@@ -1080,7 +1070,6 @@ namespace Agenda.Servicos
             _interop.Add("codigoInstituicao", codigoInstituicao);
             _interop.Add("codigoUnidade", filtroHorarios.codigoUnidade);
             _interop.InvokePB("GetConfigs", null, false);
-            var codInstituicao = codigoInstituicao;
             _solleVioBarramento = new SolleVioBarramento(_interop.Get("uri"), _interop.Get("scope"),
                 _interop.Get("clientId"), _interop.Get("clientSecret"), _interop.Get("pxSubscriptionKey"));
             _solleVioBarramento.GetToken();
@@ -1109,7 +1098,7 @@ namespace Agenda.Servicos
             xmlDW.LoadXml(_interop.Get("XML3"));
 
             EnvioConsultaHorariosVacinas envioConsultaHorarios = new EnvioConsultaHorariosVacinas();
-            envioConsultaHorarios.codigoInstituicao = codInstituicao;
+            envioConsultaHorarios.codigoInstituicao = codigoInstituicao;
             envioConsultaHorarios.codigoUnidade = filtroHorarios.codigoUnidade;
             envioConsultaHorarios.coletaDomiciliar = false;
             envioConsultaHorarios.formaPagamento = filtroHorarios.formaPagamento;
@@ -1144,14 +1133,12 @@ namespace Agenda.Servicos
                             if (data != "")
                             {
                                 DisponibilidadeVacina disponibilidade = new DisponibilidadeVacina();
-                                VacinaConsultaHorario vacinaHorario = new VacinaConsultaHorario();
                                 disponibilidade.vacinas = new List<string>();
                                 disponibilidade.data = DateTime.Parse(data).ToString("dd-MM-yyyy");
                                 disponibilidade.vacinas.Add(recordNode.SelectSingleNode("disponibilidade_smk_cod").InnerText);
 
 
 
-                                List<HorarioInicio> horarioIniciosL = new List<HorarioInicio>();
                                 disponibilidade.horarios = new Dictionary<string, List<VacinaHorarioInicio>>();
                                 foreach (XmlNode recordGroup2Node in recordNode.SelectNodes("d_api_sollevio_consulta_horarios_group2"))
                                 {
