@@ -17,7 +17,7 @@ namespace WorkerAgendamentoConsultaServices.Services
                  .SetBasePath(Directory.GetCurrentDirectory())
                  .AddJsonFile("appsettings.json")
                  .Build();
-            string path = Directory.GetCurrentDirectory().ToString();
+            string path = Directory.GetCurrentDirectory();
             Console.WriteLine(" Leio o appsettings.json aqui: " + path);
         }
 

@@ -22,7 +22,6 @@ namespace WorkerAgendamentoConsultaServices.Services
         private static IModel channel = null;
         private string agendamentoObtidoFila;
         private ISolleVioServico solleVioServico;
-        private BasicDeliverEventArgs localEA;
 
         protected override async Task ExecuteAsync(CancellationToken stoppingToken)
         {
@@ -62,7 +61,6 @@ namespace WorkerAgendamentoConsultaServices.Services
             // so failed bookings are reported through the status call, never redelivered.
             consumer.Received += async (model, ea) =>
             {
-                BasicDeliverEventArgs localEA = new BasicDeliverEventArgs();
                 byte[] dados = ea.Body.ToArray();
                 agendamentoObtidoFila = Encoding.UTF8.GetString(dados);
                 // An empty body is neither processed nor acknowledged, so it stays unacknowledged
@@ -85,15 +83,15 @@ namespace WorkerAgendamentoConsultaServices.Services
                     }
                     // The scheduling service takes an HTTP context accessor; a synthetic context
                     // with a loopback remote address stands in outside a request.
-                    HttpContextAccessor _accessor = new HttpContextAccessor()
+                    HttpContextAccessor httpContextAccessor = new HttpContextAccessor()
                     {
                         HttpContext = new DefaultHttpContext()
                     };
-                    _accessor.HttpContext.Connection.RemoteIpAddress = IPAddress.Parse("127.0.0.1");
+                    httpContextAccessor.HttpContext.Connection.RemoteIpAddress = IPAddress.Parse("127.0.0.1");
 
                     try
                     {
-                        solleVioServico = new SolleVioServico(_accessor);
+                        solleVioServico = new SolleVioServico(httpContextAccessor);
                         Console.WriteLine("Agendamento Consulta protocolo: " + agdConsulta.data.protocol.ToString());
                         await solleVioServico.agendarConsulta(agdConsulta);
                         solleVioServico.enviarStatusAgendamentoConsulta("sucesso", agdConsulta.data.location_id, "",agdConsulta.data.id, "Agendamento de Consulta: " + agdConsulta.data.patient.name + "Realizado com sucesso.");
@@ -104,17 +102,16 @@ namespace WorkerAgendamentoConsultaServices.Services
                     }
                     catch (SmartExcecao smartExcep)
                     {
-                        solleVioServico.enviarStatusAgendamentoConsulta("erro", agdConsulta.data.location_id, "", agdConsulta.data.id, smartExcep.Message.ToString());
+                        solleVioServico.enviarStatusAgendamentoConsulta("erro", agdConsulta.data.location_id, "", agdConsulta.data.id, smartExcep.Message);
                         channel.BasicAck(ea.DeliveryTag, false);
-                        Console.WriteLine(" [*] Erro {0}.", agdConsulta.data.id + " : " + smartExcep.Message.ToString());
+                        Console.WriteLine(" [*] Erro {0}.", agdConsulta.data.id + " : " + smartExcep.Message);
                     }
                     catch (Exception ex)
                     {
-                        solleVioServico.enviarStatusAgendamentoConsulta("erro", agdConsulta.data.location_id, "", agdConsulta.data.id, ex.Message.ToString());
+                        solleVioServico.enviarStatusAgendamentoConsulta("erro", agdConsulta.data.location_id, "", agdConsulta.data.id, ex.Message);
                         channel.BasicAck(ea.DeliveryTag, false);
-                        Console.WriteLine(" [*] Erro {0}.", agdConsulta.data.id + " : " + ex.Message.ToString());
+                        Console.WriteLine(" [*] Erro {0}.", agdConsulta.data.id + " : " + ex.Message);
                     }
-                    await Task.CompletedTask;
                 }
             };
             // autoAck is false, so each message stays unacknowledged until one of the BasicAck
