@@ -8,7 +8,7 @@ case "${1:-}" in
     api) pasta=Agenda.Api; dll=Agenda.Api.dll; args=(--urls http://127.0.0.1:5000)
         export ASPNETCORE_ENVIRONMENT="${ASPNETCORE_ENVIRONMENT:-Development}" ;;
     cancela-reserva) pasta=WorkerCancelaReserva; dll=WorkerCancelaReserva.dll; args=() ;;
-    agendamento-consulta) pasta=007_WorkerAgendamentoConsultaService; dll=WorkerAgendamentoConsultaServices.dll; args=() ;;
+    agendamento-consulta) pasta=WorkerAgendamentoConsultaServices; dll=WorkerAgendamentoConsultaServices.dll; args=() ;;
     sollevio) exec dotnet "$raiz/stubs/SolleVio/bin/Debug/net10.0/SolleVioStandIn.dll" --urls http://127.0.0.1:5100 ;;
     *) echo "uso: $0 api|cancela-reserva|agendamento-consulta|sollevio" >&2; exit 2 ;;
 esac
