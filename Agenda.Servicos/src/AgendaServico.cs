@@ -104,7 +104,7 @@ namespace Agenda.Servicos
                         var procedimentoIdXml = node.SelectSingleNode("smk_cod");
                         var protocoloAgendamentoXml = node.SelectSingleNode("pac_reg");
                         var agendaLocXml = node.SelectSingleNode("loc_cod");
-                        var profissionalExecICod = node.SelectSingleNode("psv_cod");
+                        var profissionalExecId = node.SelectSingleNode("psv_cod");
 
                         if (dataIni != null)
                         {
@@ -128,7 +128,7 @@ namespace Agenda.Servicos
                             ProcedimentoId = procedimentoIdXml != null ? procedimentoIdXml.InnerText : "",
                             ProtocoloAgendamento = protocoloAgendamentoXml != null ? protocoloAgendamentoXml.InnerText : "",
                             AgendaLoc = agendaLocXml != null ? agendaLocXml.InnerText : "",
-                            ProfissionalExecutanteId = profissionalExecICod != null ? profissionalExecICod.InnerText : ""
+                            ProfissionalExecutanteId = profissionalExecId != null ? profissionalExecId.InnerText : ""
                         };
                     };
                 }
